@@ -1,0 +1,424 @@
+using System;
+using UnityEngine;
+using System.Xml.Serialization;
+
+public partial class Course : MonoBehaviour
+{
+	private void CreateStart()
+	{
+		// Builds the start gate at the third value 23 of this Rv: a board 60 by 20 scaled by 0.2,
+		// plus four corner meshes each inset 5 units and turned a further quarter turn.
+		Rv rv = Rv.Set(0f, 0f, 23f);
+		float num = 60f;
+		float num2 = 20f;
+		Vec3 pointB = this.GetPointB(rv);
+		Mat3 mat = Mat3.Multi(Mat3.RotateX(-0.75f), this.GetMatrixB(rv));
+		this.startBoard = UnityEngine.Object.Instantiate<GameObject>(this.BoardStart);
+		this.startBoardRenderer = this.startBoard.GetComponent<Renderer>();
+		this.startBoard.transform.localScale = new Vector3(0.2f * num, 1f, 0.2f * num2);
+		this.startBoard.transform.position = new Vector3(pointB.x, pointB.y, pointB.z);
+		// Unity looks along -vy with -vz as up, so the board faces against the track frame's y
+		// axis.
+		this.startBoard.transform.rotation = Quaternion.LookRotation(new Vector3(-mat.vy.x, -mat.vy.y, -mat.vy.z), new Vector3(-mat.vz.x, -mat.vz.y, -mat.vz.z));
+		this.startBoardRenderer.material.mainTextureScale = new Vector2(1f, 0.25f);
+		this.startBoardRenderer.material.mainTextureOffset = new Vector2(0f, 0f);
+		Vec3 vec = Vec3.Set(-1f * (num - 5f), num2 - 5f, 0f);
+		vec = mat.Trans(vec) + pointB;
+		Mat3 mat2 = Mat3.Multi(Mat3.RotateZ(0f), mat);
+		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
+		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
+		vec = Vec3.Set(num - 5f, num2 - 5f, 0f);
+		vec = mat.Trans(vec) + pointB;
+		mat2 = Mat3.Multi(Mat3.RotateZ(1.57f), mat);
+		gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
+		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
+		vec = Vec3.Set(num - 5f, -(num2 - 5f), 0f);
+		vec = mat.Trans(vec) + pointB;
+		mat2 = Mat3.Multi(Mat3.RotateZ(3.14f), mat);
+		gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
+		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
+		vec = Vec3.Set(-(num - 5f), -(num2 - 5f), 0f);
+		vec = mat.Trans(vec) + pointB;
+		mat2 = Mat3.Multi(Mat3.RotateZ(4.71f), mat);
+		gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
+		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
+	}
+
+	public void setStartBoard(int type)
+	{
+		// Offsets step down a quarter per type, matching the 0.25 V scale set in CreateStart: type
+		// 0 gives 0.75, type 3 gives 0. Only 0 to 3 land inside the texture.
+		this.startBoardRenderer.material.mainTextureOffset = new Vector2(0f, 1f - 0.25f * (float)(type + 1));
+	}
+
+	private void DefineSvec(Vec3[] pvec, Vec3[] svec, int number)
+	{
+		// Fills only number-1 midpoints; the last entry of svec is left as it was.
+		for (int i = 0; i < number - 1; i++)
+		{
+			svec[i] = 0.5f * (pvec[i] + pvec[i + 1]);
+		}
+	}
+
+	private void DefineSang(float[] pang, float[] sang, int number)
+	{
+		for (int i = 0; i < number - 1; i++)
+		{
+			sang[i] = 0.5f * (pang[i] + pang[i + 1]);
+		}
+	}
+
+	private void CalcCenter()
+	{
+		Vec3 p = Vec3.Zero();
+		for (int i = 0; i < this.pnum; i++)
+		{
+			p += this.point[i];
+		}
+		// Only the first pnum points set the centre, but all NUM_POINT points are shifted. Y is
+		// kept so heights stay as read.
+		Vec3 vec = p / (float)this.pnum;
+		for (int j = 0; j < Course.NUM_POINT; j++)
+		{
+			this.point[j].x = this.point[j].x - vec.x;
+			this.point[j].z = this.point[j].z - vec.z;
+		}
+	}
+
+	private void DefineLength()
+	{
+		Vec3 v = new Vec3();
+		for (int i = 0; i < Course.NUM_POINT; i++)
+		{
+			this.length[i] = 0f;
+			// Arc length by 100 chord samples per segment; a tighter curve reads slightly short.
+			for (int j = 0; j < 100; j++)
+			{
+				v = this.GetPoint(Rv.Set((float)i, (float)j / 100f, 0f, 0f)) - this.GetPoint(Rv.Set((float)i, (float)(j + 1) / 100f, 0f, 0f));
+				this.length[i] += v.Length();
+			}
+		}
+		this.lengthtotal = 0f;
+		// The total sums only pnum segments, though lengths are filled for all NUM_POINT.
+		for (int k = 0; k < this.pnum; k++)
+		{
+			this.lengthtotal += this.length[k];
+		}
+	}
+
+	private void DefineDiv()
+	{
+		for (int i = 0; i < Course.NUM_POINT; i++)
+		{
+			this.divs[i] = Mathf.Floor(this.length[i] / 12f);
+			this.divt[i] = 6f;
+		}
+	}
+
+	private void DefineFallLimit()
+	{
+		{
+			for (int i = 0; i < Course.NUM_POINT; i++)
+			{
+				this.fall_limit[i] = 0f;
+				// Starts at 0 and only goes down, so the limit is the lowest of 0 and the two
+				// height steps to the neighbours, less 20. Example: steps of 5 and -8 give -28.
+				float num = this.height1[(i + 1) % this.pnum] - this.height2[i];
+				float num2 = this.height2[(i - 1 + this.pnum) % this.pnum] - this.height1[i];
+				if (this.fall_limit[i] > num)
+				{
+					this.fall_limit[i] = num;
+				}
+				if (this.fall_limit[i] > num2)
+				{
+					this.fall_limit[i] = num2;
+				}
+				this.fall_limit[i] = this.fall_limit[i] - 20f;
+			}
+		}
+	}
+
+	private void DefineTexture()
+	{
+		for (int i = 0; i < Course.NUM_POINT; i++)
+		{
+			if (this.type[i] == Course.RoadType.R_TUNN)
+			{
+				this.texnum[i] = 2;
+			}
+			if (this.type[i] == Course.RoadType.R_RAIL)
+			{
+				this.texnum[i] = 2;
+			}
+			if (this.type[i] == Course.RoadType.R_NONE)
+			{
+				this.texnum[i] = 2;
+			}
+		}
+	}
+
+	private void AutoCourseTexture(int pnum, int[] texnum)
+	{
+		// Reset makes the random run repeat, so the same course always gets the same texture
+		// pattern.
+		Rand.Reset();
+		int num = 0;
+		int num2 = 0;
+		for (int i = 0; i < pnum; i++)
+		{
+			if (num2 == 0)
+			{
+				float num3 = Rand.f();
+				if (num3 < 0.2f)
+				{
+					num2 = 1;
+				}
+				else if (num3 < 0.8f)
+				{
+					num2 = 2;
+				}
+				else
+				{
+					num2 = 3;
+				}
+				// Each run of 1 to 3 sections (20%, 60%, 20%) flips between texture 0 and 1.
+				num = (num + 1) % 2;
+			}
+			texnum[i] = num;
+			num2--;
+		}
+	}
+
+	private void ScaleVector(Vec3[] vec, Vec3 scale, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			vec[i] = vec[i] * scale;
+		}
+	}
+
+	private void AddVector(Vec3[] vec, Vec3 advec, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			vec[i] = vec[i] + advec;
+		}
+	}
+
+	private void ScaleAngle(float[] ang, float scale, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			ang[i] *= scale;
+		}
+	}
+
+	private void AddAngle(float[] ang, float adang, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			ang[i] += adang;
+		}
+	}
+
+	private void ScaleWidth(float[] wid, float scale, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			wid[i] *= scale;
+		}
+	}
+
+	private void CopyList(int[] list0, int[] list1, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			list1[i] = list0[i];
+		}
+	}
+
+	private void CopyList(float[] list0, float[] list1, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			list1[i] = list0[i];
+		}
+	}
+
+	private void CopyBool(int[] list0, bool[] list1, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			if (list0[i] == 0)
+			{
+				list1[i] = false;
+			}
+			else
+			{
+				list1[i] = true;
+			}
+		}
+	}
+
+	private void CopyBool(bool bl, bool[] list, int number)
+	{
+		for (int i = 0; i < number; i++)
+		{
+			list[i] = bl;
+		}
+	}
+
+	private void InputType(int pn, Course.RoadType tp, float w, float h)
+	{
+		this.type[pn] = tp;
+		this.g_w[pn] = w;
+		this.g_h[pn] = h;
+		Course.RoadType roadType = tp;
+		// Only tunnels get a g_t of 10; rails drop their bottom to the full rail height, others
+		// sit at -7.
+		if (roadType != Course.RoadType.R_TUNN)
+		{
+			this.g_t[pn] = 0f;
+		}
+		else
+		{
+			this.g_t[pn] = 10f;
+		}
+		roadType = tp;
+		if (roadType != Course.RoadType.R_RAIL)
+		{
+			this.bottom[pn] = -7f;
+		}
+		else
+		{
+			this.bottom[pn] = -this.g_h[pn];
+		}
+	}
+
+	private void InputType(int pn, Course.RoadType tp)
+	{
+		Course.RoadType roadType = tp;
+		switch (roadType)
+		{
+		case Course.RoadType.R_NONE:
+			this.InputType(pn, Course.RoadType.R_NONE, 0f, 0f);
+			break;
+		case Course.RoadType.R_FLAT:
+			this.InputType(pn, Course.RoadType.R_FLAT, 0f, 0f);
+			break;
+		case Course.RoadType.R_SIDE:
+			this.InputType(pn, Course.RoadType.R_SIDE, 10f, 0f);
+			break;
+		case Course.RoadType.R_WALL:
+			this.InputType(pn, Course.RoadType.R_WALL, 1.5f, 1.5f);
+			break;
+		case Course.RoadType.R_TUNN:
+			this.InputType(pn, Course.RoadType.R_TUNN, 14f, 14f);
+			break;
+		case Course.RoadType.R_RAIL:
+			this.InputType(pn, Course.RoadType.R_RAIL, 1.5f, 3f);
+			break;
+		// The WAL1 to WAL3 variants are stored as R_WALL with their own width and height.
+		case Course.RoadType.R_WAL1:
+			this.InputType(pn, Course.RoadType.R_WALL, 1.5f, 1.5f);
+			break;
+		case Course.RoadType.R_WAL2:
+			this.InputType(pn, Course.RoadType.R_WALL, 1.5f, 4f);
+			break;
+		case Course.RoadType.R_WAL3:
+			this.InputType(pn, Course.RoadType.R_WALL, 9f, 4f);
+			break;
+		}
+	}
+
+	private void InputLand(int pn, float w1, float w2, float h1, float h2, float r1, float r2)
+	{
+		this.width1[pn] = w1 * 0.8f;
+		this.width2[pn] = w2 * 0.8f;
+		this.height1[pn] = h1 * 0.8f;
+		this.height2[pn] = h2 * 0.8f;
+		// The hollow value tilts height by width times -r; everything is scaled by 0.8. Example: h
+		// 10, w 5, r 1 gives (10-5)*0.8 = 4.
+		this.holl1[pn] = (h1 + w1 * -r1) * 0.8f;
+		this.holl2[pn] = (h2 + w2 * -r2) * 0.8f;
+	}
+
+	private void InputLand(int pn, float w1, float w2, float h1, float h2)
+	{
+		this.InputLand(pn, w1, w2, h1, h2, 0f, 0f);
+	}
+
+	private float CalcStartPos(float adjust = 0f)
+	{
+		// Walks backward from the last segment to a point 1000 units (plus adjust) before the lap
+		// end; the result is segment index plus fraction. This loop needs the distance to fit
+		// inside the course, or the index goes negative.
+		int num = this.pnum - 1;
+		float num2 = 1000f + adjust;
+		while (num2 > this.length[num])
+		{
+			num2 -= this.length[num];
+			num--;
+		}
+		return (float)num + (1f - num2 / this.length[num]);
+	}
+
+	private float CalcRivalPos(float startpos, float adjust = 0f)
+	{
+		// Rival lead is a share of the lap times the lap count, walked forward from startpos and
+		// wrapping at pnum; the result can pass pnum.
+		float num = (this.lengthtotal * Rule.rivalAdvance() + adjust) * (float)this.rap;
+		int num2 = Mathf.FloorToInt(startpos);
+		float num3 = startpos - Mathf.Floor(startpos);
+		float num4 = 0f;
+		if (num < this.length[num2] * (1f - num3))
+		{
+			num4 += num / this.length[num2];
+		}
+		else
+		{
+			num4 += 1f - num3;
+			num -= this.length[num2] * (1f - num3);
+			num2 = (num2 + 1) % this.pnum;
+			while (num >= this.length[num2])
+			{
+				num4 += 1f;
+				num -= this.length[num2];
+				num2 = (num2 + 1) % this.pnum;
+			}
+			num4 += num / this.length[num2];
+		}
+		return startpos + num4;
+	}
+
+	private int[] CalcBasisTim(int lapslow = 0, int lapfast = 0)
+	{
+		int[] array = new int[3];
+		// Lerps from the fast lap time toward the slow one by 1 - machineBasis, scales by laps,
+		// then gives three limits at +1%, +2.5% and +4%, cut down to a multiple of 10. Example:
+		// 1000 gives 1010, 1020, 1040.
+		float num = (float)(lapslow - lapfast) * (1f - Rule.machineBasis()) + (float)lapfast;
+		num *= (float)this.rap;
+		array[0] = 10 * (int)(num * 1.01f / 10f);
+		array[1] = 10 * (int)(num * 1.025f / 10f);
+		array[2] = 10 * (int)(num * 1.04f / 10f);
+		return array;
+	}
+
+	public enum RoadType
+	{
+		R_NONE,
+		R_FLAT,
+		R_SIDE,
+		R_WALL,
+		R_TUNN,
+		R_RAIL,
+		R_WAL1,
+		R_WAL2,
+		R_WAL3
+	}
+}
