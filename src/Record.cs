@@ -135,8 +135,7 @@ public class Record : UnityEngine.MonoBehaviour{
 	}
 
 	/// <summary>
-	/// Each cell is one character minus '0', read row by row, so only values 0 to 9 come back as
-	/// stored; any trailing characters are ignored.
+	/// Each cell is one character minus '0', read row by row; any trailing characters are ignored.
 	/// </summary>
 	static void LoadArray( int[,] array , string key ){
 		
@@ -151,8 +150,7 @@ public class Record : UnityEngine.MonoBehaviour{
 	}
 
 	/// <summary>
-	/// One character per cell only while the value is 0 to 9; a value of 10 writes two characters
-	/// and shifts every later cell when it is loaded back.
+	/// One character per cell, '0' plus the value, so a full mark of 10 keeps its place too.
 	/// </summary>
 	static void SaveArray( int[,] array , string key ){
 
@@ -160,7 +158,7 @@ public class Record : UnityEngine.MonoBehaviour{
 		
 		for ( int iy=0 ; iy<array.GetLength(0) ; iy++ ){
 		for ( int ix=0 ; ix<array.GetLength(1) ; ix++ ){
-			temp += string.Format( "{0}",array[iy,ix] );
+			temp += (char)( '0' + array[iy,ix] );
 		}}
 		// The three-character tail is what Erase cuts off and writes again.
 		temp += "@#!";

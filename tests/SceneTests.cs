@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The scenes share the engine's static state and the working directory: no two tests at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class SceneTests {
+
+	/// <summary>Starts a scene in a fresh working directory holding import/ and create/.</summary>
+	public static string Start(string scene) {
+		string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Path.GetRandomFileName());
+		Directory.CreateDirectory(Path.Combine(dir, "import"));
+		Directory.CreateDirectory(Path.Combine(dir, "create"));
+		Directory.SetCurrentDirectory(dir);
+		Host.Quit = false;
+		EngineHost.quitRequested = false;
+		Time.timeScale = 1;
+		Assert.True(Host.Load(scene));
+		Host.Report();
+		return dir;
+	}
+
+	[Fact]
+	public void LogoShowsTheSplashAndStaysWhenTheGenuineCheckRefuses() {
+		Application.SetGenuineForTest(false);
+		Start("Logo");
+		string before = Host.Do("wait 20");
+		Assert.DoesNotContain("RAINGRAPH", before);
+		Assert.DoesNotContain("logo", before);
+		string shown = Host.Do("wait 10");
+		Assert.Contains("RAINGRAPH", shown);
+		Assert.Contains("sounds: logo", shown);
+		Host.Do("wait 150");
+		Assert.Equal("Logo", Host.Scene);
+
+		Application.SetGenuineForTest(true);
+		Start("Logo");
+		string after = Host.Do("wait 150");
+		Application.SetGenuineForTest(false);
+		Assert.Contains("Menu", after);
+	}
+
+	[Fact]
+	public void CheckDrawsEachNoteOnItsOwnLineUpToTwenty() {
+		List<string> notes = new List<string>();
+		for (int i = 0; i < 25; i++) notes.Add("note " + i);
+		CheckController.notes = notes;
+		Start("Check");
+		string shown = Host.Do("wait 2");
+		Assert.Contains("  note 0\n", shown);
+		Assert.Contains("  note 19\n", shown);
+		Assert.DoesNotContain("note 20", shown);
+	}
+}
