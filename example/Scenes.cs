@@ -11,6 +11,7 @@ public static class Scenes {
 	public static Dictionary<string, Action> All = new Dictionary<string, Action> {
 		{ "Logo", Logo },
 		{ "Check", Check },
+		{ "Menu", Menu },
 	};
 
 	public static AudioClip Clip(string name) {
@@ -37,6 +38,32 @@ public static class Scenes {
 		c.mSoundPlayer = go.AddComponent<SoundPlayer>();
 		c.soundLogo = Clip("logo");
 		EngineHost.Join(go);
+	}
+
+	static void Menu() {
+		GameObject go = new GameObject("MenuController");
+		MenuController c = go.AddComponent<MenuController>();
+		c.cameraInst = Live("Camera", typeof(Camera)).GetComponent<Camera>();
+		c.lightInst = Live("Light", typeof(Light)).GetComponent<Light>();
+		c.grid = Live("Grid");
+		c.MeshMachine = Prefabs("Machine", 10, typeof(MeshRenderer));
+		c.MeshMachineShadow = Prefabs("MachineShadow", 10, typeof(MeshRenderer));
+		c.MeshStage = Prefabs("Stage", 7, typeof(MeshRenderer));
+		c.MeshStageShadow = Prefab("StageShadow", typeof(MeshRenderer));
+		c.mSoundPlayer = go.AddComponent<SoundPlayer>();
+		c.soundMusic = Clip("music");
+		c.soundSelect = Clip("select");
+		c.soundDecide = Clip("decide");
+		c.soundCancel = Clip("cancel");
+		c.soundCannot = Clip("cannot");
+		EngineHost.Join(go);
+	}
+
+	/// <summary>An object of the scene itself, running from the start.</summary>
+	public static GameObject Live(string name, params Type[] components) {
+		GameObject go = Prefab(name, components);
+		EngineHost.Join(go);
+		return go;
 	}
 
 	static void Check() {

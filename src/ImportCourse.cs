@@ -42,3 +42,32 @@ public class EffectData
     public string location;
     public float size;
 }
+
+/// <summary>
+/// The course document players write; a missing points or shapes element reads as empty, a
+/// missing effects element leaves effects null.
+/// </summary>
+[XmlRoot("course")]
+public class CourseData
+{
+    public string name;
+    public string graphic;
+    public string music;
+    [XmlArrayItem("point")]
+    public Point[] points = new Point[0];
+    [XmlArrayItem("shape")]
+    public Shape[] shapes = new Shape[0];
+    [XmlArrayItem("effect")]
+    public EffectData[] effects;
+    public string sign;
+
+    public Point pointAtIndex(int i)
+    {
+        return System.Array.Find(points, p => p.idx == i);
+    }
+
+    public Shape shapeAtIndex(int i)
+    {
+        return System.Array.Find(shapes, s => s.idx == i);
+    }
+}

@@ -22,6 +22,26 @@ public class SceneTests {
 		return dir;
 	}
 
+	/// <summary>
+	/// A player's course: n points on a circle of radius r; shapes and a sign for import/, effects
+	/// if asked.
+	/// </summary>
+	public static void WriteCourse(string folder, string file, int n, float r, bool effects) {
+		CourseData data = new CourseData();
+		data.name = Path.GetFileNameWithoutExtension(file);
+		data.points = new Point[n];
+		for (int i = 0; i < n; i++) {
+			float a = 6.2832f * i / n;
+			data.points[i] = new Point { idx = i, x = r * Mathf.Cos(a), y = 40, z = r * Mathf.Sin(a) };
+		}
+		if (effects) data.effects = new[] { new EffectData { type = "EFFECT_SPEED", position = 1.5f, location = "CENTER", size = 0.4f } };
+		if (folder == "import") {
+			CourseChecker.addShape(data);
+			CourseLoader.addSign(data);
+		}
+		CourseLoader.save(data, folder, file);
+	}
+
 	[Fact]
 	public void LogoShowsTheSplashAndStaysWhenTheGenuineCheckRefuses() {
 		Application.SetGenuineForTest(false);
