@@ -30,11 +30,13 @@ public static class Host {
 
 	public static void Frame() {
 		EngineHost.clock += Time.frameTime;
+		// As in the engine, every new script starts before any script's Update of the frame.
 		List<MonoBehaviour> running = Running();
 		foreach (MonoBehaviour b in running) {
-			if (!b.enabled || !b.gameObject.activeInHierarchy) continue;
-			if (started.Add(b)) EngineHost.Call(b, "Start");
-			EngineHost.Call(b, "Update");
+			if (b.enabled && b.gameObject.activeInHierarchy && started.Add(b)) EngineHost.Call(b, "Start");
+		}
+		foreach (MonoBehaviour b in running) {
+			if (b.enabled && b.gameObject.activeInHierarchy && started.Contains(b)) EngineHost.Call(b, "Update");
 		}
 		EngineHost.drawn.Clear();
 		foreach (MonoBehaviour b in Running()) {

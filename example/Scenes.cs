@@ -12,6 +12,7 @@ public static class Scenes {
 		{ "Logo", Logo },
 		{ "Check", Check },
 		{ "Menu", Menu },
+		{ "Game", Game },
 	};
 
 	public static AudioClip Clip(string name) {
@@ -57,6 +58,48 @@ public static class Scenes {
 		c.soundCancel = Clip("cancel");
 		c.soundCannot = Clip("cannot");
 		EngineHost.Join(go);
+	}
+
+	static void Game() {
+		GameObject go = new GameObject("GameController");
+		GameController c = go.AddComponent<GameController>();
+		Course course = CourseObject.Make();
+		EngineHost.Join(course.gameObject);
+		c.course = course;
+		c.cameraInst = Live("Camera", typeof(Camera), typeof(CameraBehaviour)).GetComponent<CameraBehaviour>();
+		c.lightInst = Live("Light", typeof(Light)).GetComponent<Light>();
+		c.soundPlayer = go.AddComponent<SoundPlayer>();
+		c.MachinePrefab = MachinePrefab();
+		EngineHost.Join(go);
+
+		// After the controller, so that its Start loads the music before this one registers it.
+		GameResource r = new GameObject("GameResource").AddComponent<GameResource>();
+		r.player = c.soundPlayer;
+		foreach (System.Reflection.FieldInfo f in typeof(GameResource).GetFields()) {
+			if (f.FieldType == typeof(AudioClip)) f.SetValue(r, Clip(f.Name.Substring(5).ToLower()));
+		}
+		c.resource = r;
+		EngineHost.Join(r.gameObject);
+	}
+
+	static Machine MachinePrefab() {
+		Machine m = new GameObject("Machine").AddComponent<Machine>();
+		m.MachinePrefab = Prefabs("Model", 10, typeof(MeshRenderer));
+		m.MachineLowPrefab = Prefabs("LowModel", 10, typeof(MeshRenderer));
+		m.ShadowPrefab = Prefabs("Shadow", 10, typeof(MeshRenderer));
+		m.BackfirePrefab = Prefab("Backfire", typeof(MeshRenderer));
+		m.EffectPrefab1 = Prefab("Effect1", typeof(MeshRenderer));
+		m.EffectPrefab2 = Prefab("Effect2", typeof(MeshRenderer));
+		m.EffectPrefab3 = Prefab("Effect3", typeof(MeshRenderer));
+		m.Flare1Prefab = Prefab("Flare1", typeof(MeshRenderer), typeof(Flare1)).GetComponent<Flare1>();
+		m.Flare2Prefab = Prefab("Flare2", typeof(MeshRenderer), typeof(Flare2)).GetComponent<Flare2>();
+		m.parEnergyPrefab = Prefab("Energy", typeof(ParticleSystem));
+		m.parStrainPrefab = Prefab("Strain", typeof(ParticleSystem));
+		m.parSparkPrefab = Prefab("Spark", typeof(ParticleSystem));
+		m.parFirePrefab = Prefab("Fire", typeof(ParticleSystem));
+		m.parSmokePrefab = Prefab("Smoke", typeof(ParticleSystem));
+		m.BurnPrefab = Prefab("Burn", typeof(MeshRenderer), typeof(Burn)).GetComponent<Burn>();
+		return m;
 	}
 
 	/// <summary>An object of the scene itself, running from the start.</summary>

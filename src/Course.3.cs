@@ -44,7 +44,7 @@ public partial class Course : MonoBehaviour
         // Centre and slope vectors are computed here, after the final scale and offset, so they
         // match the finished point positions.
         this.CalcCenter();
-        this.DefineSvec(this.point, this.slpot, Course.NUM_POINT);
+        DefineSvec(this.point, this.slpot, Course.NUM_POINT);
         // Bank angles are in degrees, one per span, and the trailing comment names the two points
         // the span joins. They are converted to radians further down.
         this.angk[0] = 0; // 0,1
@@ -69,11 +69,11 @@ public partial class Course : MonoBehaviour
         Course.ScaleAngle(this.angk, 0.017444445F, Course.NUM_POINT);
         // The offset is zero here, so this call leaves the bank angles unchanged.
         Course.AddAngle(this.angk, 0, Course.NUM_POINT);
-        this.DefineSang(this.angk, this.angs, Course.NUM_POINT);
+        DefineSang(this.angk, this.angs, Course.NUM_POINT);
         
         // The automatic texture pass runs first, and the per-segment InputType and InputLand calls
         // that follow then set each segment's type and land values.
-        this.AutoCourseTexture(this.pnum, this.texnum);
+        AutoCourseTexture(this.pnum, this.texnum);
         this.InputType(0, Course.RoadType.R_WAL1);
         // Each segment sets a start and an end width, and the end width of one segment should
         // match the start width of the next so the road edge does not jump, as with 18 at the end
@@ -120,8 +120,8 @@ public partial class Course : MonoBehaviour
         this.InputLand(17, 18, 12, 0, 0, 0.3F, MODEL_TUNNEL_ROOF_SCALE);
         
         // Both width tables are scaled by the same factor, so a width of 18 becomes 23.04.
-        this.ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
-        this.ScaleWidth(this.width2, 1.28F, Course.NUM_POINT);
+        ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
+        ScaleWidth(this.width2, 1.28F, Course.NUM_POINT);
         // Length, fall limit, division and texture tables are all derived from the finished
         // points, angles and widths, so they must be computed after every segment has been
         // entered.
@@ -244,7 +244,7 @@ public partial class Course : MonoBehaviour
         // The lift of 30 world units is added after scaling.
         Course.AddVector(this.point, Vec3.Set(0, 30, 0), Course.NUM_POINT);
         this.CalcCenter();
-        this.DefineSvec(this.point, this.slpot, Course.NUM_POINT);
+        DefineSvec(this.point, this.slpot, Course.NUM_POINT);
         this.angk[0] = 0; // 0,1
         this.angk[1] = -20; // 1,2
         this.angk[2] = 50; // 2,3
@@ -270,9 +270,9 @@ public partial class Course : MonoBehaviour
         // 19 is a much steeper bank than any other span.
         Course.ScaleAngle(this.angk, 0.017444445F, Course.NUM_POINT);
         Course.AddAngle(this.angk, 0, Course.NUM_POINT);
-        this.DefineSang(this.angk, this.angs, Course.NUM_POINT);
+        DefineSang(this.angk, this.angs, Course.NUM_POINT);
         
-        this.AutoCourseTexture(this.pnum, this.texnum);
+        AutoCourseTexture(this.pnum, this.texnum);
         this.InputType(0, Course.RoadType.R_WAL2);
         this.InputLand(0, 18, 18, 0, 0, 0, 0);
         this.InputType(1, Course.RoadType.R_WAL2);
@@ -316,8 +316,8 @@ public partial class Course : MonoBehaviour
         this.InputType(20, Course.RoadType.R_WAL1);
         this.InputLand(20, 18, 18, 0, 0, 0, 0);
         
-        this.ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
-        this.ScaleWidth(this.width2, 1.28F, Course.NUM_POINT);
+        ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
+        ScaleWidth(this.width2, 1.28F, Course.NUM_POINT);
         this.DefineLength();
         this.DefineFallLimit();
         this.DefineDiv();
@@ -430,7 +430,7 @@ public partial class Course : MonoBehaviour
         Course.ScaleVector(this.point, Vec3.Set(COURSE_SCALE, COURSE_SCALE, COURSE_SCALE), Course.NUM_POINT);
         Course.AddVector(this.point, Vec3.Set(0, 10, 0), Course.NUM_POINT);
         this.CalcCenter();
-        this.DefineSvec(this.point, this.slpot, Course.NUM_POINT);
+        DefineSvec(this.point, this.slpot, Course.NUM_POINT);
         this.angk[0] = 0; // 0,1
         this.angk[1] = 20; // 1,2
         this.angk[2] = 50; // 2,3
@@ -452,9 +452,9 @@ public partial class Course : MonoBehaviour
         this.angk[18] = 20; // 18,19
         Course.ScaleAngle(this.angk, 0.017444445F, Course.NUM_POINT);
         Course.AddAngle(this.angk, 0, Course.NUM_POINT);
-        this.DefineSang(this.angk, this.angs, Course.NUM_POINT);
+        DefineSang(this.angk, this.angs, Course.NUM_POINT);
         
-        this.AutoCourseTexture(this.pnum, this.texnum);
+        AutoCourseTexture(this.pnum, this.texnum);
         this.InputType(0, Course.RoadType.R_WAL2);
         this.InputLand(0, 18, 18, 0, 0, 0.3F, 0.3F);
         this.InputType(1, Course.RoadType.R_WAL2);
@@ -495,8 +495,8 @@ public partial class Course : MonoBehaviour
         this.InputType(18, Course.RoadType.R_WAL2);
         this.InputLand(18, 18, 18, 0, 0, 0.3F, 0.3F);
         
-        this.ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
-        this.ScaleWidth(this.width2, 1.28F, Course.NUM_POINT);
+        ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
+        ScaleWidth(this.width2, 1.28F, Course.NUM_POINT);
         this.DefineLength();
         this.DefineFallLimit();
         this.DefineDiv();

@@ -166,6 +166,24 @@ public partial class Course : MonoBehaviour {
     }
   }
   /*-------------------------------------------------------------------------------
+    人口建物の生成
+  -------------------------------------------------------------------------------*/
+  private void Auto_Build( int bld, int bldn, float[] blds ) {
+    // bld buildings at random places, then one at each of the first bldn places in blds, all on
+    // the ground beside the road outside the guides at t = 2 and -2. Rand starts afresh, so a
+    // course always gets the same buildings.
+    Rand.Reset();
+    for(int i=0;i<bld+bldn;i++) {
+      float fs = i<bld ? Rand.f()*this.pnum : blds[i-bld];
+      float t = 2.5f + 2.0f*Rand.f();
+      if(Rand.i()%2 == 0) t = -t;
+      Vec3 v = this.GetPointB(Rv.Set( fs, t, 0.0f ));
+      GameObject build = (GameObject)Object.Instantiate(this.MeshBuild[Rand.i()%4]);
+      build.transform.position = new Vector3( v.x, 0.0f, v.z );
+      build.transform.rotation = Quaternion.identity;
+    }
+  }
+  /*-------------------------------------------------------------------------------
     人口ゲートの生成
   -------------------------------------------------------------------------------*/
   private void Auto_Gate( int gaten, float[] gates, int[] gatet ) {
@@ -229,9 +247,9 @@ public partial class Course : MonoBehaviour {
       Point p = data.pointAtIndex(i % this.pnum);
       this.point[i] = Vec3.Set(p.x, p.y , p.z);
     }
-    this.ScaleVector( this.point, Vec3.Set( 1.0f, 1.0f, 1.0f ), NUM_POINT );
+    ScaleVector( this.point, Vec3.Set( 1.0f, 1.0f, 1.0f ), NUM_POINT );
     this.CalcCenter();
-    this.DefineSvec( this.point, this.slpot, NUM_POINT );
+    DefineSvec( this.point, this.slpot, NUM_POINT );
 
     // 曲率を座標に変換して反映
     for(int i=0;i<this.pnum+2;i++) {
@@ -239,10 +257,10 @@ public partial class Course : MonoBehaviour {
       this.angk[i] = p.r;
     }
     // p.r is scaled by a factor close to π/180, so a value of 90 becomes about 1.570.
-    this.ScaleAngle( this.angk, 0.017444445f, NUM_POINT );
-    this.DefineSang( this.angk, this.angs, NUM_POINT );
+    ScaleAngle( this.angk, 0.017444445f, NUM_POINT );
+    DefineSang( this.angk, this.angs, NUM_POINT );
     // Texture numbers are assigned here, before DefineTexture runs at the end of the shape pass.
-    this.AutoCourseTexture( this.pnum, this.texnum );
+    AutoCourseTexture( this.pnum, this.texnum );
     // 拡張の読み込み
     for(int i=0;i<this.pnum+2;i++) {
       Shape sp = data.shapeAtIndex(i % this.pnum);
@@ -413,6 +431,48 @@ public partial class Course : MonoBehaviour {
         // Only the fractional part is kept once the offset passes 1, which keeps v small over long
         // courses.
         if(tex[texnum[i]] > 1.0f) tex[texnum[i]]-=Mathf.Floor(tex[texnum[i]]);
+      }
+      prim.Optimize();
+    }
+  }
+
+  /*-------------------------------------------------------------------------------
+    3Dモデルの生成(エフェクト板用)
+  -------------------------------------------------------------------------------*/
+  private void Effect_Modeling() {
+    // A board on the road under each Info ring, over its width (siz.x) and depth (siz.z), lifted
+    // a little off the road.
+    const int div = 4;
+    for(int k=0;k<this.effect.num;k++) {
+      if(this.effect.type[k] != Effect.Type.Info) continue;
+      Rv rc = this.effect.rv[k];
+      float w = this.effect.siz[k].x / this.GetWide(rc.i, rc.s);
+      float d = this.effect.siz[k].z / this.length[rc.i];
+      Primitive prim = (Primitive)Object.Instantiate( Prim, Vector3.zero, Quaternion.identity );
+      prim.Clear();
+      Vec3 ev = this.effect.vec[k];
+      prim.transform.position = new Vector3( ev.x, ev.y, ev.z );
+      prim.transform.rotation = Quaternion.identity;
+      prim.GetComponent<Renderer>().material = MaterialEffectBoard;
+      for(int y=0;y<div;y++) {
+        for(int x=0;x<div;x++) {
+          Vec3[] v = new Vec3[4], n = new Vec3[4];
+          float[] tx = new float[4], ty = new float[4];
+          // Corners in modelCourse's order: (y,x), (y,x1), (y1,x), (y1,x1). Fs keeps pnum added
+          // so a board across the start line does not go below 0.
+          for(int c=0;c<4;c++) {
+            tx[c] = (float)(x+c%2)/div;
+            ty[c] = (float)(y+c/2)/div;
+            Rv rv = Rv.Set( this.pnum+rc.GetFs()+d*(2.0f*ty[c]-1.0f), rc.t+w*(2.0f*tx[c]-1.0f), 0.05f );
+            v[c] = this.GetPointB(rv) - ev; n[c] = this.GetMatrixB(rv).vy;
+          }
+          prim.AddVertex( v[2], n[2], tx[2], ty[2] );
+          prim.AddVertex( v[1], n[1], tx[1], ty[1] );
+          prim.AddVertex( v[0], n[0], tx[0], ty[0] );
+          prim.AddVertex( v[1], n[1], tx[1], ty[1] );
+          prim.AddVertex( v[2], n[2], tx[2], ty[2] );
+          prim.AddVertex( v[3], n[3], tx[3], ty[3] );
+        }
       }
       prim.Optimize();
     }

@@ -55,7 +55,7 @@ public partial class Course : MonoBehaviour
 		this.startBoardRenderer.material.mainTextureOffset = new Vector2(0f, 1f - 0.25f * (float)(type + 1));
 	}
 
-	private void DefineSvec(Vec3[] pvec, Vec3[] svec, int number)
+	private static void DefineSvec(Vec3[] pvec, Vec3[] svec, int number)
 	{
 		// Fills only number-1 midpoints; the last entry of svec is left as it was.
 		for (int i = 0; i < number - 1; i++)
@@ -64,12 +64,77 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void DefineSang(float[] pang, float[] sang, int number)
+	private static void DefineSang(float[] pang, float[] sang, int number)
 	{
 		for (int i = 0; i < number - 1; i++)
 		{
 			sang[i] = 0.5f * (pang[i] + pang[i + 1]);
 		}
+	}
+
+	public Vec3 GetPoint(Rv rv)
+	{
+		// Segment i is a quadratic Bezier from slpot[i] to slpot[i + 1] with point[i + 1] as its
+		// control point, so segments meet at the midpoints of the points.
+		float s = rv.s;
+		return (1f - s) * (1f - s) * this.slpot[rv.i] + 2f * s * (1f - s) * this.point[rv.i + 1] + s * s * this.slpot[rv.i + 1];
+	}
+
+	private float GetAngle(Rv rv)
+	{
+		// The bank angle runs the same way, from angs[i] through angk[i + 1] to angs[i + 1].
+		float s = rv.s;
+		return (1f - s) * (1f - s) * this.angs[rv.i] + 2f * s * (1f - s) * this.angk[rv.i + 1] + s * s * this.angs[rv.i + 1];
+	}
+
+	public Mat3 GetMatrixT(Rv rv)
+	{
+		// The curve's tangent, with the world's up.
+		float s = rv.s;
+		Vec3 tangent = (1f - s) * (this.point[rv.i + 1] - this.slpot[rv.i]) + s * (this.slpot[rv.i + 1] - this.point[rv.i + 1]);
+		return Mat3.Lookat(Vec3.Zero(), tangent);
+	}
+
+	public Mat3 GetMatrix(Rv rv)
+	{
+		return Mat3.Multi(Mat3.RotateZ(this.GetAngle(rv)), this.GetMatrixT(rv));
+	}
+
+	public Mat3 GetMatrixB(Rv rv)
+	{
+		// The surface rises as t squared from the hollow to the edge, so its slope across the road
+		// is 2 t (edge - hollow) over the half-width; tilting by it makes vy the road's normal.
+		float slope = -2f * rv.t * this.GetHole(Rv.Set(rv.i, rv.s, 0f, 0f)) / this.GetWide(rv.i, rv.s);
+		return Mat3.Multi(Mat3.RotateZ(-Mathf.Atan(slope)), this.GetMatrix(rv));
+	}
+
+	public float GetWide(int i, float s)
+	{
+		return this.width1[i] + (this.width2[i] - this.width1[i]) * s;
+	}
+
+	public float GetWidth(Rv rv)
+	{
+		return rv.t * this.GetWide(rv.i, rv.s);
+	}
+
+	public float GetHeight(Rv rv)
+	{
+		// Height at the edges (t = -1 and 1), hollow in the middle, curving as t squared between.
+		float edge = this.height1[rv.i] + (this.height2[rv.i] - this.height1[rv.i]) * rv.s;
+		float hollow = this.holl1[rv.i] + (this.holl2[rv.i] - this.holl1[rv.i]) * rv.s;
+		return hollow + (edge - hollow) * rv.t * rv.t;
+	}
+
+	public float GetHole(Rv rv)
+	{
+		return this.GetHeight(rv) - this.GetHeight(Rv.Set(rv.i, rv.s, 1f, 0f));
+	}
+
+	public Vec3 GetPointB(Rv rv)
+	{
+		// Where a machine at rv stands: across the road, on the surface, rv.h above it.
+		return this.GetPoint(rv) + this.GetMatrix(rv).Trans(Vec3.Set(this.GetWidth(rv), this.GetHeight(rv) + rv.h, 0f));
 	}
 
 	private void CalcCenter()
@@ -98,7 +163,7 @@ public partial class Course : MonoBehaviour
 			// Arc length by 100 chord samples per segment; a tighter curve reads slightly short.
 			for (int j = 0; j < 100; j++)
 			{
-				v = this.GetPoint(Rv.Set((float)i, (float)j / 100f, 0f, 0f)) - this.GetPoint(Rv.Set((float)i, (float)(j + 1) / 100f, 0f, 0f));
+				v = this.GetPoint(Rv.Set(i, (float)j / 100f, 0f, 0f)) - this.GetPoint(Rv.Set(i, (float)(j + 1) / 100f, 0f, 0f));
 				this.length[i] += v.Length();
 			}
 		}
@@ -161,7 +226,7 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void AutoCourseTexture(int pnum, int[] texnum)
+	private static void AutoCourseTexture(int pnum, int[] texnum)
 	{
 		// Reset makes the random run repeat, so the same course always gets the same texture
 		// pattern.
@@ -193,7 +258,7 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void ScaleVector(Vec3[] vec, Vec3 scale, int number)
+	private static void ScaleVector(Vec3[] vec, Vec3 scale, int number)
 	{
 		for (int i = 0; i < number; i++)
 		{
@@ -201,7 +266,7 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void AddVector(Vec3[] vec, Vec3 advec, int number)
+	private static void AddVector(Vec3[] vec, Vec3 advec, int number)
 	{
 		for (int i = 0; i < number; i++)
 		{
@@ -209,7 +274,7 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void ScaleAngle(float[] ang, float scale, int number)
+	private static void ScaleAngle(float[] ang, float scale, int number)
 	{
 		for (int i = 0; i < number; i++)
 		{
@@ -217,7 +282,7 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void AddAngle(float[] ang, float adang, int number)
+	private static void AddAngle(float[] ang, float adang, int number)
 	{
 		for (int i = 0; i < number; i++)
 		{
@@ -225,7 +290,7 @@ public partial class Course : MonoBehaviour
 		}
 	}
 
-	private void ScaleWidth(float[] wid, float scale, int number)
+	private static void ScaleWidth(float[] wid, float scale, int number)
 	{
 		for (int i = 0; i < number; i++)
 		{
@@ -350,6 +415,31 @@ public partial class Course : MonoBehaviour
 	private void InputLand(int pn, float w1, float w2, float h1, float h2)
 	{
 		this.InputLand(pn, w1, w2, h1, h2, 0f, 0f);
+	}
+
+	private static void ClassicAngle(float[] ang, int n)
+	{
+		// The classic tables run past a whole turn (37 becomes -370 degrees); each angle is
+		// brought back into -180 to 180 degrees.
+		for (int i = 0; i < n + 2; i++)
+		{
+			ang[i] -= 360f * Mathf.Floor(ang[i] / 360f + 0.5f);
+		}
+	}
+
+	private static Course.RoadType ClassicGuard(int guard)
+	{
+		// The classic guard numbers 0 to 6 are the first seven road types, in order.
+		return (Course.RoadType)guard;
+	}
+
+	private void ClassicGate(int n, int[] types)
+	{
+		// Only three gate meshes exist.
+		for (int i = 0; i < n; i++)
+		{
+			types[i] %= 3;
+		}
 	}
 
 	private float CalcStartPos(float adjust = 0f)

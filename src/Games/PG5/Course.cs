@@ -1,6 +1,3 @@
-namespace Games.PG5
-{
-    using Games.GunGale;
     using System;
     using UnityEngine;
 
@@ -274,18 +271,6 @@ namespace Games.PG5
                         case 3:
                             this.CourseDef24();
                             return;
-
-                        case 4:
-                            this.CourseDef25();
-                            return;
-
-                        case 5:
-                            this.CourseDef26();
-                            return;
-
-                        case 6:
-                            this.CourseDef27();
-                            return;
                     }
                     break;
 
@@ -303,35 +288,6 @@ namespace Games.PG5
                         case 2:
                             this.CourseDef13();
                             return;
-
-                        case 3:
-                            this.CourseDef14();
-                            return;
-
-                        case 4:
-                            this.CourseDef15();
-                            return;
-
-                        case 5:
-                            this.CourseDef16();
-                            return;
-                    }
-                    break;
-
-                case 2:
-                    switch (this.stage_num)
-                    {
-                        case 0:
-                            this.CourseDefR1();
-                            return;
-
-                        case 1:
-                            this.CourseDefR2();
-                            return;
-
-                        case 2:
-                            this.CourseDefR3();
-                            return;
                     }
                     break;
 
@@ -343,21 +299,9 @@ namespace Games.PG5
 
         private void CourseDef21()
         {
-            // A course number outside 0 to 4 builds nothing here, just as in the other selectors.
+            // A course number without a case builds nothing here, just as in the other selectors.
             switch (this.course_num)
             {
-                case 0:
-                    this.CourseDef211();
-                    return;
-
-                case 1:
-                    this.CourseDef212();
-                    return;
-
-                case 2:
-                    this.CourseDef213();
-                    return;
-
                 case 3:
                     this.CourseDef214();
                     return;
@@ -434,92 +378,6 @@ namespace Games.PG5
 
                 case 2:
                     this.CourseDef243();
-                    return;
-
-                case 3:
-                    this.CourseDef244();
-                    return;
-
-                case 4:
-                    this.CourseDef245();
-                    return;
-            }
-        }
-
-        private void CourseDef25()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDef251();
-                    return;
-
-                case 1:
-                    this.CourseDef252();
-                    return;
-
-                case 2:
-                    this.CourseDef253();
-                    return;
-
-                case 3:
-                    this.CourseDef254();
-                    return;
-
-                case 4:
-                    this.CourseDef255();
-                    return;
-            }
-        }
-
-        private void CourseDef26()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDef261();
-                    return;
-
-                case 1:
-                    this.CourseDef262();
-                    return;
-
-                case 2:
-                    this.CourseDef263();
-                    return;
-
-                case 3:
-                    this.CourseDef264();
-                    return;
-
-                case 4:
-                    this.CourseDef265();
-                    return;
-            }
-        }
-
-        private void CourseDef27()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDef271();
-                    return;
-
-                case 1:
-                    this.CourseDef272();
-                    return;
-
-                case 2:
-                    this.CourseDef273();
-                    return;
-
-                case 3:
-                    this.CourseDef274();
-                    return;
-
-                case 4:
-                    this.CourseDef275();
                     return;
             }
         }
@@ -606,166 +464,6 @@ namespace Games.PG5
 
                 case 4:
                     this.CourseDef135();
-                    return;
-
-                case 5:
-                    this.CourseDef136();
-                    return;
-            }
-        }
-
-        private void CourseDef14()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDef141();
-                    return;
-
-                case 1:
-                    this.CourseDef142();
-                    return;
-
-                case 2:
-                    this.CourseDef143();
-                    return;
-
-                case 3:
-                    this.CourseDef144();
-                    return;
-
-                case 4:
-                    this.CourseDef145();
-                    return;
-
-                case 5:
-                    this.CourseDef146();
-                    return;
-            }
-        }
-
-        private void CourseDef15()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDef151();
-                    return;
-
-                case 1:
-                    this.CourseDef152();
-                    return;
-
-                case 2:
-                    this.CourseDef153();
-                    return;
-
-                case 3:
-                    this.CourseDef154();
-                    return;
-
-                case 4:
-                    this.CourseDef155();
-                    return;
-
-                case 5:
-                    this.CourseDef156();
-                    return;
-            }
-        }
-
-        private void CourseDef16()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDef161();
-                    return;
-
-                case 1:
-                    this.CourseDef162();
-                    return;
-
-                case 2:
-                    this.CourseDef163();
-                    return;
-
-                case 3:
-                    this.CourseDef164();
-                    return;
-
-                case 4:
-                    this.CourseDef165();
-                    return;
-
-                case 5:
-                    this.CourseDef166();
-                    return;
-            }
-        }
-
-        private void CourseDefR1()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDefR11();
-                    return;
-
-                case 1:
-                    this.CourseDefR12();
-                    return;
-
-                case 2:
-                    this.CourseDefR13();
-                    return;
-
-                case 3:
-                    this.CourseDefR14();
-                    return;
-            }
-        }
-
-        private void CourseDefR2()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDefR21();
-                    return;
-
-                case 1:
-                    this.CourseDefR22();
-                    return;
-
-                case 2:
-                    this.CourseDefR23();
-                    return;
-
-                case 3:
-                    this.CourseDefR24();
-                    return;
-            }
-        }
-
-        private void CourseDefR3()
-        {
-            switch (this.course_num)
-            {
-                case 0:
-                    this.CourseDefR31();
-                    return;
-
-                case 1:
-                    this.CourseDefR32();
-                    return;
-
-                case 2:
-                    this.CourseDefR33();
-                    return;
-
-                case 3:
-                    this.CourseDefR34();
                     return;
             }
         }
@@ -1119,4 +817,3 @@ namespace Games.PG5
             this.basis_tim = this.CalcBasisTim(0, 0);
         }
     }
-}
