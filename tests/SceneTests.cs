@@ -34,7 +34,7 @@ public class SceneTests {
 			float a = 6.2832f * i / n;
 			data.points[i] = new Point { idx = i, x = r * Mathf.Cos(a), y = 40, z = r * Mathf.Sin(a) };
 		}
-		if (effects) data.effects = new[] { new EffectData { type = "EFFECT_SPEED", position = 1.5f, location = "CENTER", size = 0.4f } };
+		if (effects) data.effects = new[] { new EffectData { type = "EFFECT_SPEED", position = 1.5f, location = "CENTER", size = 1 } };
 		if (folder == "import") {
 			CourseChecker.addShape(data);
 			CourseLoader.addSign(data);
