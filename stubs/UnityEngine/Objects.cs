@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: objects, components, transforms and the running scene.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -34,8 +33,6 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component>();
 		public Transform transform;
 		bool active = true;
-
-		public GameObject() : this("GameObject") { }
 
 		public GameObject(string name) {
 			this.name = name;
@@ -99,7 +96,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 	}
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		Transform parentT;
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
@@ -139,7 +136,6 @@ namespace UnityEngine {
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public void RotateAround(Vector3 point, Vector3 axis, float angle) {
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
@@ -150,8 +146,6 @@ namespace UnityEngine {
 		public void LookAt(Vector3 target) {
 			rotation = Quaternion.LookRotation(target - position, Vector3.up);
 		}
-
-		public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
