@@ -64,7 +64,8 @@ public class MenuTests {
 	public void ImportStartsSignedSoundCoursesOnly() {
 		SceneTests.Start("Menu");
 		SceneTests.WriteCourse("import", "good.xml", 8, 300, false);
-		Assert.Contains("Game", Choose("IMPORT", "GOOD"));
+		Choose("IMPORT", "GOOD");
+		Assert.Equal("Game", Host.Scene);
 
 		SceneTests.Start("Menu");
 		SceneTests.WriteCourse("import", "plain.xml", 8, 300, false);
@@ -96,6 +97,7 @@ public class MenuTests {
 
 		SceneTests.Start("Menu");
 		SceneTests.WriteCourse("create", "loop.txt", 8, 300, false);
-		Assert.Contains("Game", Choose("CREATE", "LOOP"));
+		Choose("CREATE", "LOOP");
+		Assert.Equal("Game", Host.Scene);
 	}
 }

@@ -57,9 +57,9 @@ public class SceneTests {
 
 		Application.SetGenuineForTest(true);
 		Start("Logo");
-		string after = Host.Do("wait 150");
+		Host.Do("wait 150");
 		Application.SetGenuineForTest(false);
-		Assert.Contains("Menu", after);
+		Assert.Equal("Menu", Host.Scene);
 	}
 
 	[Fact]
