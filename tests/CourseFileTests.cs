@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-[Collection("cwd")]
 public class CourseFileTests : IDisposable
 {
     private readonly string home = Directory.GetCurrentDirectory();

@@ -53,7 +53,7 @@ public class MenuTests {
 	}
 
 	/// <summary>Picks the file from the list and waits out the loading screen.</summary>
-	static string Choose(string mode, string name) {
+	public static string Choose(string mode, string name) {
 		Host.Do("click " + mode);
 		Host.Do("click " + Param.str_machine[0]);
 		Host.Do("click " + name);

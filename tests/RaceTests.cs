@@ -35,20 +35,18 @@ public class RaceTests {
 		return Host.Report();
 	}
 
-	/// <summary>From the title through CREATE or IMPORT to the Game scene with the course.</summary>
-	static void Enter(string mode, string name) {
-		Host.Do("click " + mode);
-		Host.Do("click " + Param.str_machine[0]);
-		Host.Do("click " + name);
-		Host.Do("wait 110");
+	/// <summary>Writes a short course and goes from the title through the menu to the Game scene.</summary>
+	static string Enter(string folder, string file, bool effects) {
+		string dir = SceneTests.Start("Menu");
+		SceneTests.WriteCourse(folder, file, 8, 200, effects);
+		MenuTests.Choose(folder == "import" ? "IMPORT" : "CREATE", Path.GetFileNameWithoutExtension(file).ToUpper());
 		Assert.Equal("Game", Host.Scene);
+		return dir;
 	}
 
 	[Fact]
 	public void RaceRunsFromTheCountdownToTheResults() {
-		SceneTests.Start("Menu");
-		SceneTests.WriteCourse("create", "loop.txt", 8, 200, false);
-		Enter("CREATE", "LOOP");
+		Enter("create", "loop.txt", false);
 		string countdown = Host.Do("wait 1");
 		Assert.Contains("LOOP", countdown);
 		Assert.Contains("GET 1ST PLACE", countdown);
@@ -71,9 +69,7 @@ public class RaceTests {
 
 	[Fact]
 	public void PauseHoldsTheRaceUntilBack() {
-		SceneTests.Start("Menu");
-		SceneTests.WriteCourse("create", "loop.txt", 8, 200, false);
-		Enter("CREATE", "LOOP");
+		Enter("create", "loop.txt", false);
 		Drive("LAP 1/3");
 		string pause = Host.Do("click PAUSE");
 		Assert.Contains("PAUSE", pause);
@@ -97,9 +93,7 @@ public class RaceTests {
 
 	[Fact]
 	public void HittingTheWallsRetiresTheMachine() {
-		SceneTests.Start("Menu");
-		SceneTests.WriteCourse("create", "loop.txt", 8, 200, false);
-		Enter("CREATE", "LOOP");
+		Enter("create", "loop.txt", false);
 		Drive("LAP 1/3");
 		Host.Do("right 60");
 		Assert.True(Player().power < 100);
@@ -112,9 +106,7 @@ public class RaceTests {
 
 	[Fact]
 	public void FinishingACreatedCourseKeepsItSigned() {
-		string dir = SceneTests.Start("Menu");
-		SceneTests.WriteCourse("create", "loop.txt", 8, 200, false);
-		Enter("CREATE", "LOOP");
+		string dir = Enter("create", "loop.txt", false);
 		Drive("[MENU]", 4000);
 		Host.Do("click MENU");
 		Host.Do("wait 110");
@@ -134,9 +126,7 @@ public class RaceTests {
 
 	[Fact]
 	public void RingsPushAndRivalsCostShield() {
-		SceneTests.Start("Menu");
-		SceneTests.WriteCourse("import", "ring.xml", 8, 200, true);
-		Enter("IMPORT", "RING");
+		Enter("import", "ring.xml", true);
 		Drive("LAP 1/3");
 		Machine m = Player();
 		float before = 0;
