@@ -1034,7 +1034,7 @@ public class Machine : MonoBehaviour {
 				damp.y = damp.y * 0.95f;
 				damp.z = damp.z * 0.95f;
 				speed = mat.Trans(damp);
-			} else if (Mathf.Abs(motr) > 0.5f && Ui.btn) {			// 急カーブ時でブースト入力中（積極的加速）
+			} else if (Mathf.Abs(motr) > 0.5f && pc && runmode == RUNMODE_RACE && Ui.btn) {			// 急カーブ時でブースト入力中（積極的加速）
 				damp = mat.TransRev(speed);
 				// The factor 0.96 × 1.01592 is about 0.9753, so a sharp boosted turn loses little
 				// more sideways speed than the other axes.

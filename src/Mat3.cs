@@ -108,8 +108,8 @@ public class Mat3{
 	
 	// Matrix for Z r       [Rad]
 	
-	//       | c  s  0  |
-	// Rz := |-s  c  0  |
+	//       | c -s  0  |
+	// Rz := | s  c  0  |
 	//       | 0  0  1  |
 
 	public static Mat3 RotateZ( float k ){

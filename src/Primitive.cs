@@ -19,7 +19,7 @@ public class Primitive : UnityEngine.MonoBehaviour
 	private int counter=0 ;
 
 	/// <summary>
-	/// Must run before AddVertex, since it creates the lists and the mesh.
+	/// Must run before AddVertex, since it creates the lists and, on the first call, the mesh.
 	/// </summary>
 	public void Clear(){
 		veclist = new Stack<UnityEngine.Vector3>();
@@ -28,7 +28,7 @@ public class Primitive : UnityEngine.MonoBehaviour
 		idxList = new Stack<int>();
 		counter = 0 ;
 
-		mesh = new UnityEngine.Mesh();
+		if ( mesh == null ) mesh = new UnityEngine.Mesh();
 		meshFilter = (UnityEngine.MeshFilter)GetComponent("MeshFilter");
 
 		mesh.Clear();

@@ -95,14 +95,12 @@ public class Record : UnityEngine.MonoBehaviour{
 }
 
 	/// <summary>
-	/// Keeps the stored pos21 string's length and puts "@#!" in its last three places, then writes
-	/// that same string to every key, so pos21 must already exist and be at least three characters
-	/// long.
+	/// Writes one '0' for each cell of the largest table, then "@#!", to every key, so Load reads
+	/// every table back empty.
 	/// </summary>
 	public static void Erase(){
 
-		string erase_word = UnityEngine.PlayerPrefs.GetString( "pos21" );
-		erase_word = erase_word.Substring( 0,erase_word.Length-3 );
+		string erase_word = new string( '0',pos11.Length );
 		erase_word += "@#!";
 		
 		UnityEngine.PlayerPrefs.SetString( "pos21", erase_word );
@@ -160,7 +158,7 @@ public class Record : UnityEngine.MonoBehaviour{
 		for ( int ix=0 ; ix<array.GetLength(1) ; ix++ ){
 			temp += (char)( '0' + array[iy,ix] );
 		}}
-		// The three-character tail is what Erase cuts off and writes again.
+		// Erase ends its strings with the same three-character tail.
 		temp += "@#!";
 		
 		UnityEngine.PlayerPrefs.SetString( key,temp );
@@ -406,7 +404,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			pos25[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<5 ; ix++ ){
-			pos21[7,ix]=0;
+			pos21[6,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			pos23[6,ig%5]= ( ig%3==1 ) ? 10 : 0;
@@ -436,7 +434,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			posR5[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<4 ; ix++ ){
-			posR1[3,ix]=0;
+			posR1[2,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			posR2[2,ig%4]= ( ig%3==1 ) ? 10 : 0;
@@ -451,7 +449,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			tim2[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<5 ; ix++ ){
-			tim2[7,ix]=0;
+			tim2[6,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			tim2[6,ig%5]= ( ig%3==1 ) ? 10 : 0;
@@ -481,7 +479,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			timR[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<4 ; ix++ ){
-			timR[3,ix]=0;
+			timR[2,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			timR[2,ig%4]= ( ig%3==1 ) ? 10 : 0;
@@ -496,7 +494,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			sld2[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<5 ; ix++ ){
-			sld2[7,ix]=0;
+			sld2[6,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			sld2[6,ig%5]= ( ig%3==1 ) ? 10 : 0;
@@ -526,7 +524,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			sldR[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<4 ; ix++ ){
-			sldR[3,ix]=0;
+			sldR[2,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			sldR[2,ig%4]= ( ig%3==1 ) ? 10 : 0;
@@ -545,7 +543,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			array[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<5 ; ix++ ){
-			array[7,ix]=0;
+			array[6,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			array[6,ig%5]= ( ig%3==1 ) ? 10 : 0;
@@ -583,7 +581,7 @@ public class Record : UnityEngine.MonoBehaviour{
 			array[iy,ix]=0;
 		}}
 		for ( int ix=0 ; ix<4 ; ix++ ){
-			array[3,ix]=0;
+			array[2,ix]=0;
 		}
 		for ( int ig=0 ; ig<10 ; ig++ ){
 			array[2,ig%4]= ( ig%3==1 ) ? 10 : 0;

@@ -84,8 +84,9 @@ public class Rule : UnityEngine.MonoBehaviour{
 				float temp2 = v1[iR];
 				v1[iR] = v2[iR];
 				v2[iR] = temp2;
-				t1[iR] = -(t1[iR]-0.5f)+0.5f;
-				t2[iR] = -(t2[iR]-0.5f)+0.5f;
+				temp2 = t1[iR];
+				t1[iR] = -(t2[iR]-0.5f)+0.5f;
+				t2[iR] = -(temp2-0.5f)+0.5f;
 			}
 
 		}

@@ -53,5 +53,11 @@ public class RecordTests {
 		string word = PlayerPrefs.GetString("pos21");
 		Assert.EndsWith("@#!", word);
 		Assert.All(Keys, key => Assert.Equal(word, PlayerPrefs.GetString(key)));
+		Record.Load();
+		Assert.Equal(0, Record.Progress(State.ModeRace, State.TitleAS2));
+		Assert.Equal(0, Record.Progress(State.ModeRace, State.TitleAS1));
+
+		Record.LoadTest();
+		Assert.Equal(10, Record.Result(State.ModeRace, State.TitleAS2, 2)[6, 2]);
 	}
 }
