@@ -8,9 +8,9 @@ public class RecordTests {
 		"pos21", "pos22", "pos23", "pos24", "pos25", "pos11", "pos12", "pos13", "pos14", "pos15",
 		"posR1", "posR2", "posR3", "posR4", "posR5", "tim2", "tim1", "timR", "sld2", "sld1", "sldR" };
 
-	/// <summary>Empties every table through the game's own Load.</summary>
+	/// <summary>Empties every table through the game's own Erase and Load.</summary>
 	static void Clear() {
-		foreach (string key in Keys) PlayerPrefs.SetString(key, new string('0', 36) + "@#!");
+		Record.Erase();
 		Record.Load();
 	}
 
