@@ -222,9 +222,8 @@ public partial class Course : MonoBehaviour
 
 		// 効果を生成する
 		effect.Clear();
-		// This first effect takes LAND_SCALE as its second argument, where the other effects on
-		// this course pass 0.4.
-		effect.Build(0.5f, LAND_SCALE, Effect.Position.Center, Effect.State.Lev1);
+		// This first effect is 0.8 wide, where the other effects on this course are 0.4.
+		effect.Build(0.5f, 0.8f, Effect.Position.Center, Effect.State.Lev1);
 		effect.Param(18, 80, Effect.SpdVec);
 		effect.Build(1.5f, 0.4f, Effect.Position.Right, Effect.State.Lev2);
 		effect.Param(18, 80, Effect.JmpVec);

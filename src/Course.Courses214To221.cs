@@ -80,15 +80,15 @@ public partial class Course : MonoBehaviour
         // of segment 0 and the start of segment 1.
         this.InputLand(0, 12, 18, 0, 0, 0.3F, 0.3F);
         this.InputType(1, Course.RoadType.R_WAL2);
-        // The side value at this end is MODEL_TUNNEL_ROOF_SCALE, and the next segment starts with
+        // The side value at this end is 0.2, and the next segment starts with
         // the same value, so the two ends line up.
-        this.InputLand(1, 18, 12, 0, 0, 0.3F, MODEL_TUNNEL_ROOF_SCALE);
+        this.InputLand(1, 18, 12, 0, 0, 0.3F, 0.2F);
         this.InputType(2, Course.RoadType.R_WAL1);
-        this.InputLand(2, 12, 18, 0, 0, MODEL_TUNNEL_ROOF_SCALE, 0.3F);
+        this.InputLand(2, 12, 18, 0, 0, 0.2F, 0.3F);
         this.InputType(3, Course.RoadType.R_TUNN);
         this.InputLand(3, 18, 18, 0, 0, 0.3F, 0.3F);
         this.InputType(4, Course.RoadType.R_WAL1);
-        this.InputLand(4, 18, 10, 0, 5, 0.3F, MODEL_TUNNEL_ROOF_SCALE);
+        this.InputLand(4, 18, 10, 0, 5, 0.3F, 0.2F);
         this.InputType(5, Course.RoadType.R_WAL2);
         this.InputLand(5, 18, 18, 0, 0, 0.3F, 0.3F);
         this.InputType(6, Course.RoadType.R_WAL2);
@@ -117,7 +117,7 @@ public partial class Course : MonoBehaviour
         this.InputType(16, Course.RoadType.R_WAL1);
         this.InputLand(16, 12, 18, 0, 0, 0.3F, 0.3F);
         this.InputType(17, Course.RoadType.R_WAL2);
-        this.InputLand(17, 18, 12, 0, 0, 0.3F, MODEL_TUNNEL_ROOF_SCALE);
+        this.InputLand(17, 18, 12, 0, 0, 0.3F, 0.2F);
         
         // Both width tables are scaled by the same factor, so a width of 18 becomes 23.04.
         ScaleWidth(this.width1, 1.28F, Course.NUM_POINT);
@@ -151,25 +151,25 @@ public partial class Course : MonoBehaviour
         this.effect.Param(18, 80, Effect.SpdVec);
         // A Spec zone is set by a track position and a range box. Param then gives a target
         // position further along the track, so this zone aims at 8.9 along the course.
-        Rv point = Rv.Set(8, MODEL_TUNNEL_ROOF_SCALE, 0.0F, 15);
+        Rv at = Rv.Set(8, 0.2F, 0.0F, 15);
         Vec3 range = Vec3.Set(25, 10, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(180, 180, Rv.Set(8.9F, 0.0F, 15), 0.4F);
-        point = Rv.Set(9, MODEL_TUNNEL_ROOF_SCALE, 0.0F, 5);
+        at = Rv.Set(9, 0.2F, 0.0F, 5);
         range = Vec3.Set(25, 10, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(180, 180, Rv.Set(9.9F, 0.0F, 20), 0.4F);
 
         // Optimize runs once, after every effect has been built.
         this.effect.Optimize(this);
-        int num = 0;
-        float[] num2 = new float[2];
-        // Passes a count of 96 and an all-zero float array of length 2.
-        this.Auto_Build(96, num, num2);
+        int NB = 0;
+        float[] blpos = new float[2];
+        // Places DEFAULT_BLD (96) buildings at random; NB is 0, so blpos stays all zero.
+        this.Auto_Build(DEFAULT_BLD, NB, blpos);
         // This count must equal the length of both gate arrays that follow.
-        int num3 = 11;
+        int NE = 11;
         // Gate positions in point units along the track, listed in ascending order.
-        float[] array = new float[]
+        float[] espos = new float[]
         {
             1.3F,
             2.5F,
@@ -184,7 +184,7 @@ public partial class Course : MonoBehaviour
             15.2F
         };
         // One gate kind per entry in the position array, with the same index.
-        int[] array2 = new int[]
+        int[] evtype = new int[]
         {
             0,
             0,
@@ -198,7 +198,7 @@ public partial class Course : MonoBehaviour
             0,
             0
         };
-        this.Auto_Gate(num3, array, array2);
+        this.Auto_Gate(NE, espos, evtype);
         // The start offset is 0, so the start position sits at the default place.
         this.start_pos = this.CalcStartPos(0F);
         // The rival position is taken from the start position, so it has to be computed after
@@ -294,9 +294,9 @@ public partial class Course : MonoBehaviour
         this.InputType(9, Course.RoadType.R_WAL2);
         this.InputLand(9, 18, 12, 0, 5, 0, 0);
         this.InputType(10, Course.RoadType.R_WAL2);
-        this.InputLand(10, 18, 15, 0, 0, 0.4F, MODEL_TUNNEL_ROOF_SCALE);
+        this.InputLand(10, 18, 15, 0, 0, 0.4F, 0.2F);
         this.InputType(11, Course.RoadType.R_WAL2);
-        this.InputLand(11, 15, 12, 0, 0, MODEL_TUNNEL_ROOF_SCALE, 0);
+        this.InputLand(11, 15, 12, 0, 0, 0.2F, 0);
         this.InputType(12, Course.RoadType.R_NONE);
         this.InputLand(12, 18, 18, 0, 0, 0, 0);
         this.InputType(13, Course.RoadType.R_NONE);
@@ -350,28 +350,28 @@ public partial class Course : MonoBehaviour
         this.effect.Param(18, 80, Effect.SpdVec);
         this.effect.Build(11.95F, 1.0F, Effect.Position.Center, Effect.State.Lev2);
         this.effect.Param(18, 80, Effect.JmpVec);
-        // Placed using MODEL_CAP_TEXTURE_SCALE as the second argument.
-        Rv point = Rv.Set(12, MODEL_CAP_TEXTURE_SCALE, 0, 10);
+        // These two zones sit 0.15 of the way along segments 12 and 13.
+        Rv at = Rv.Set(12, 0.15F, 0, 10);
         Vec3 range = Vec3.Set(25, 15, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(150, 150, Rv.Set(13.0F, 0, 25), 0.4F);
-        point = Rv.Set(13, MODEL_CAP_TEXTURE_SCALE, 0, 18);
+        at = Rv.Set(13, 0.15F, 0, 18);
         range = Vec3.Set(25, 15, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(150, 150, Rv.Set(13.9F, 0, 25), 0.4F);
         // This zone uses a smaller range and a non-zero third argument.
-        point = Rv.Set(14, 0.2F, 0.7F, 10);
+        at = Rv.Set(14, 0.2F, 0.7F, 10);
         range = Vec3.Set(10, 10, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(150, 150, Rv.Set(14.9F, 0, 25), 0.4F);
         this.effect.Optimize(this);
 
-        int num = 0;
-        float[] num2 = new float[2];
-        Auto_Build(96, num, num2);
+        int NB = 0;
+        float[] blpos = new float[2];
+        Auto_Build(DEFAULT_BLD, NB, blpos);
         // This count must equal the length of both gate arrays that follow.
-        int num3 = 8;
-        float[] array = new float[]
+        int NE = 8;
+        float[] espos = new float[]
         {
             2f,
             4.5f,
@@ -382,7 +382,7 @@ public partial class Course : MonoBehaviour
             13.4f,
             16.2f
         };
-        int[] array2 = new int[]
+        int[] evtype = new int[]
         {
             0,
             2,
@@ -393,7 +393,7 @@ public partial class Course : MonoBehaviour
             2,
             1
         };
-        this.Auto_Gate(num3, array, array2);
+        this.Auto_Gate(NE, espos, evtype);
         this.start_pos = this.CalcStartPos(0f);
         this.rival_top = this.CalcRivalPos(this.start_pos, 0f);
         this.basis_tim = this.CalcBasisTim(5710, 4873);
@@ -512,26 +512,26 @@ public partial class Course : MonoBehaviour
         this.effect.Param(18, 80, Effect.SpdVec);
         this.effect.Build(15.9F, 0.5F, Effect.Position.Center, Effect.State.Lev1);
         this.effect.Param(18, 80, Effect.SpdVec);
-        Rv point = Rv.Set(5, MODEL_TUNNEL_ROOF_SCALE, 0, 24);
+        Rv at = Rv.Set(5, 0.2F, 0, 24);
         Vec3 range = Vec3.Set(20, 10, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(120, 120, Rv.Set(5.55F, 0, 15), 0.4F);
-        point = Rv.Set(5, 0.65F, 0, 10);
+        at = Rv.Set(5, 0.65F, 0, 10);
         range = Vec3.Set(20, 10, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(150, 150, Rv.Set(6.25F, 0, 15), 0.4F);
-        point = Rv.Set(6, 0.35F, 0, 10);
+        at = Rv.Set(6, 0.35F, 0, 10);
         range = Vec3.Set(20, 10, 2);
-        this.effect.Build(point, range, Effect.State.Spec);
+        this.effect.Build(at, range, Effect.State.Spec);
         this.effect.Param(140, 140, Rv.Set(6.85F, 0, 15), 0.4F);
         this.effect.Optimize(this);
 
-        int num = 0;
-        float[] num2 = new float[2];
-        Auto_Build(96, num, num2);
+        int NB = 0;
+        float[] blpos = new float[2];
+        Auto_Build(DEFAULT_BLD, NB, blpos);
         // This count must equal the length of both gate arrays that follow.
-        int num3 = 13;
-        float[] array = new float[]
+        int NE = 13;
+        float[] espos = new float[]
         {
             1.6f,
             4.2f,
@@ -547,7 +547,7 @@ public partial class Course : MonoBehaviour
             15.2f,
             16.2f
         };
-        int[] array2 = new int[]
+        int[] evtype = new int[]
         {
             0,
             2,
@@ -563,7 +563,7 @@ public partial class Course : MonoBehaviour
             0,
             1
         };
-        this.Auto_Gate(num3, array, array2);
+        this.Auto_Gate(NE, espos, evtype);
         // The start offset is -50 in this course, while the other two use 0.
         this.start_pos = this.CalcStartPos(-50f);
         this.rival_top = this.CalcRivalPos(this.start_pos, 0f);

@@ -32,7 +32,7 @@ public partial class Course : UnityEngine.MonoBehaviour
 		// Both scales multiply every coordinate, so they combine. For x, 172 × 0.75 = 129 units
 		// per grid step; for height, 30 × 0.75 = 22.5 units per step before the lift below.
 		Course.ScaleVector(this.point, Vec3.Set(172f, 30f, 172f), Course.NUM_POINT);
-		Course.ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), Course.NUM_POINT);
+		Course.ScaleVector(this.point, Vec3.Set(Course.COURSE_SCALE, Course.COURSE_SCALE, Course.COURSE_SCALE), Course.NUM_POINT);
 		// The 15-unit lift comes after both scales, so it is not scaled. A grid height of 1 ends
 		// up at 22.5 + 15 = 37.5.
 		Course.AddVector(this.point, Vec3.Set(0f, 15f, 0f), Course.NUM_POINT);
@@ -142,24 +142,24 @@ public partial class Course : UnityEngine.MonoBehaviour
 		// A special zone is anchored by an Rv at point 6. Its Param target at 6.9 lies within the
 		// same span, just before point 7.
 		Rv rv = Rv.Set(6, 0.15f, 0f, 15f);
-		Vec3 zoom = Vec3.Set(25f, 10f, 2f);
-		this.effect.Build(rv, zoom, Effect.State.Spec);
+		Vec3 size = Vec3.Set(25f, 10f, 2f);
+		this.effect.Build(rv, size, Effect.State.Spec);
 		this.effect.Param(150, 150, Rv.Set(6.9f, 0f, 20f), 0.4f);
 		rv = Rv.Set(7, 0.15f, -0.6f, 11f);
-		zoom = Vec3.Set(6f, 6f, 2f);
-		this.effect.Build(rv, zoom, Effect.State.Spec);
+		size = Vec3.Set(6f, 6f, 2f);
+		this.effect.Build(rv, size, Effect.State.Spec);
 		this.effect.Param(100, 100, Rv.Set(7.9f, 0f, 8f), 0.4f);
 		rv = Rv.Set(10, 0.35f, 0f, 17f);
-		zoom = Vec3.Set(25f, 10f, 2f);
-		this.effect.Build(rv, zoom, Effect.State.Spec);
+		size = Vec3.Set(25f, 10f, 2f);
+		this.effect.Build(rv, size, Effect.State.Spec);
 		this.effect.Param(120, 120, Rv.Set(10.8f, 0f, 20f), 0.4f);
 		// Optimize runs only after every Build/Param pair has been added; a pad added after this
 		// call would be left out of the result.
 		this.effect.Optimize(this);
-		int type = 0;
-		float[] func_p = new float[2];
-		// The func_p array is left at zeros and passed as it is.
-		this.Auto_Build(96, type, func_p);
+		int NB = 0;
+		float[] blpos = new float[2];
+		// The blpos array is left at zeros and passed as it is.
+		this.Auto_Build(Course.DEFAULT_BLD, NB, blpos);
 		// The gate positions in gptn and the types in gtyp pair up by index, and both arrays hold
 		// exactly nGATE entries. The positions are listed in ascending order along the course.
 		int nGATE = 5;
@@ -219,7 +219,7 @@ public partial class Course : UnityEngine.MonoBehaviour
 		// The negative z scale mirrors the layout front to back. Height is 70 × 0.75 = 52.5 per
 		// step, then raised by 25.
 		Course.ScaleVector(this.point, Vec3.Set(160f, 70f, -160f), Course.NUM_POINT);
-		Course.ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), Course.NUM_POINT);
+		Course.ScaleVector(this.point, Vec3.Set(Course.COURSE_SCALE, Course.COURSE_SCALE, Course.COURSE_SCALE), Course.NUM_POINT);
 		Course.AddVector(this.point, Vec3.Set(0f, 25f, 0f), Course.NUM_POINT);
 		this.CalcCenter();
 		Course.DefineSvec(this.point, this.slpot, Course.NUM_POINT);
@@ -313,13 +313,13 @@ public partial class Course : UnityEngine.MonoBehaviour
 		this.effect.Build(17.3f, 0.8f, Effect.Position.Center, Effect.State.Lev1);
 		this.effect.Param(18, 80, Effect.SpdVec);
 		Rv rv = Rv.Set(9, 0.2f, 0f, 12f);
-		Vec3 zoom = Vec3.Set(30f, 12f, 2f);
-		this.effect.Build(rv, zoom, Effect.State.Spec);
+		Vec3 size = Vec3.Set(30f, 12f, 2f);
+		this.effect.Build(rv, size, Effect.State.Spec);
 		this.effect.Param(150, 150, Rv.Set(9.9f, 0f, 20f), 0.4f);
 		this.effect.Optimize(this);
-		int type = 0;
-		float[] func_p = new float[2];
-		this.Auto_Build(96, type, func_p);
+		int NB = 0;
+		float[] blpos = new float[2];
+		this.Auto_Build(Course.DEFAULT_BLD, NB, blpos);
 		int nGATE = 11;
 		float[] gptn = new float[11]
 		{
@@ -386,7 +386,7 @@ public partial class Course : UnityEngine.MonoBehaviour
 		this.point[19] = Vec3.Set(-4f, 8f, -5f);
 		// Horizontal 90 × 0.75 = 67.5 per step; height is 60 × 0.75 = 45 per step, plus 15.
 		Course.ScaleVector(this.point, Vec3.Set(90f, 60f, -90f), Course.NUM_POINT);
-		Course.ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), Course.NUM_POINT);
+		Course.ScaleVector(this.point, Vec3.Set(Course.COURSE_SCALE, Course.COURSE_SCALE, Course.COURSE_SCALE), Course.NUM_POINT);
 		Course.AddVector(this.point, Vec3.Set(0f, 15f, 0f), Course.NUM_POINT);
 		this.CalcCenter();
 		Course.DefineSvec(this.point, this.slpot, Course.NUM_POINT);
@@ -487,9 +487,9 @@ public partial class Course : UnityEngine.MonoBehaviour
 		this.effect.Build(15.95f, 0.6f, Effect.Position.Center, Effect.State.Lev2);
 		this.effect.Param(18, 80, Effect.JmpVec);
 		this.effect.Optimize(this);
-		int type = 0;
-		float[] func_p = new float[2];
-		this.Auto_Build(96, type, func_p);
+		int NB = 0;
+		float[] blpos = new float[2];
+		this.Auto_Build(Course.DEFAULT_BLD, NB, blpos);
 		int nGATE = 11;
 		float[] gptn = new float[11]
 		{

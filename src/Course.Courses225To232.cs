@@ -105,12 +105,12 @@ public partial class Course : MonoBehaviour {
 		InputLand(0, 18.0f , 18.0f , 0.0f ,  0.0f , 0.3f , 0.3f );
 		
 		InputType(1,Course.RoadType.R_WAL1);
-		// The tunnel-roof scale is used only on the side next to the tunnel section at index 3, so
-		// the wall blends into the tunnel height.
-		InputLand(1, 18.0f , 10.0f , 0.0f ,  0.0f , 0.3f , MODEL_TUNNEL_ROOF_SCALE);
+		// The side value drops to 0.2 where entries 1 and 2 meet, just before the tunnel
+		// section at index 3.
+		InputLand(1, 18.0f , 10.0f , 0.0f ,  0.0f , 0.3f , 0.2f );
 		
 		InputType(2,Course.RoadType.R_WAL1);
-		InputLand(2, 10.0f , 18.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, 0.3f );
+		InputLand(2, 10.0f , 18.0f , 0.0f ,  0.0f , 0.2f , 0.3f );
 		
 		InputType(3,Course.RoadType.R_TUNN);
 		InputLand(3, 18.0f , 18.0f , 0.0f ,  0.0f , 0.3f , 0.3f );
@@ -165,9 +165,9 @@ public partial class Course : MonoBehaviour {
 
 		// 補間用
 		InputType(20,Course.RoadType.R_WAL2);
-		// This extra entry copies the width and roof scale of entry 1 so the seam matches the
+		// This extra entry copies the widths and side values of entry 1 so the seam matches the
 		// segment it wraps onto.
-		InputLand(20, 18.0f , 10.0f , 0.0f ,  0.0f , 0.3f , MODEL_TUNNEL_ROOF_SCALE);
+		InputLand(20, 18.0f , 10.0f , 0.0f ,  0.0f , 0.3f , 0.2f );
 
 		// 幅の算出
 		ScaleWidth(width1,1.28f , NUM_POINT) ;
@@ -263,13 +263,13 @@ public partial class Course : MonoBehaviour {
 		int gate_div = 10 ;
 		
 		// ゲートの配置距離
-		float[] gradient = new float[10] { 2.2f , 4.9f , 5.8f , 7.2f , 9.0f , 9.5f , 10.0f , 12.5f , 14.2f , 15.4f };
-		// gtype is read by the same index as gradient. Both arrays must hold gate_div entries, and
+		float[] espos = new float[10] { 2.2f , 4.9f , 5.8f , 7.2f , 9.0f , 9.5f , 10.0f , 12.5f , 14.2f , 15.4f };
+		// gtype is read by the same index as espos. Both arrays must hold gate_div entries, and
 		// the distances go up in order along the course.
 		int[] gtype = new int[10] { 0 , 0 , 0 , 0 , 2 , 2 , 2 , 0 , 0 , 0 };
 
 		// ゲート生成
-		Auto_Gate(gate_div,gradient, gtype);
+		Auto_Gate(gate_div,espos, gtype);
 
 		// スタート位置の算出
 		start_pos = CalcStartPos(-50.0f) ;
@@ -377,18 +377,18 @@ public partial class Course : MonoBehaviour {
 
 		// 陸地データ
 		InputType(0,Course.RoadType.R_WAL1);
-		// The first entries use the tunnel-roof scale on both sides, matching entries 23 to 25
+		// The first entries use 0.2 on both sides, matching entries 23 to 25
 		// across the start seam.
-		InputLand(0, 18.0f , 18.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE );
+		InputLand(0, 18.0f , 18.0f , 0.0f ,  0.0f , 0.2f , 0.2f );
 		
 		InputType(1,Course.RoadType.R_WAL1);
-		InputLand(1, 18.0f , 12.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE );
+		InputLand(1, 18.0f , 12.0f , 0.0f ,  0.0f , 0.2f , 0.2f );
 		
 		InputType(2,Course.RoadType.R_WAL1);
-		InputLand(2, 12.0f , 18.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE );
+		InputLand(2, 12.0f , 18.0f , 0.0f ,  0.0f , 0.2f , 0.2f );
 		
 		InputType(3,Course.RoadType.R_WAL1);
-		InputLand(3, 18.0f , 12.0f , 0.0f ,  5.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE );
+		InputLand(3, 18.0f , 12.0f , 0.0f ,  5.0f , 0.2f , 0.2f );
 
 		InputType(4,Course.RoadType.R_WAL1);
 		InputLand(4, 18.0f , 18.0f , 0.0f ,  0.0f , 0.3f , 0.3f );
@@ -450,17 +450,17 @@ public partial class Course : MonoBehaviour {
 		InputLand(22, 18.0f , 12.0f , 0.0f ,  8.0f , 0.5f , 0.5f );
 		
 		InputType(23,Course.RoadType.R_WAL2);
-		InputLand(23, 18.0f , 18.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE );
+		InputLand(23, 18.0f , 18.0f , 0.0f ,  0.0f , 0.2f , 0.2f );
 
 		// 補間用
 		InputType(24,Course.RoadType.R_WAL2);
-		InputLand(24, 18.0f , 18.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE );	
+		InputLand(24, 18.0f , 18.0f , 0.0f ,  0.0f , 0.2f , 0.2f );	
 
 		// 補間用
 		InputType(25,Course.RoadType.R_WAL2);
 		// The extra seam entry matches entry 1's widths of 18 and 12 so the wrap-around segment
 		// lines up.
-		InputLand(25, 18.0f , 12.0f , 0.0f ,  0.0f , MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE);		
+		InputLand(25, 18.0f , 12.0f , 0.0f ,  0.0f , 0.2f , 0.2f );		
 
 		// 幅の算出
 		ScaleWidth(width1,1.28f , NUM_POINT) ;
@@ -585,13 +585,13 @@ public partial class Course : MonoBehaviour {
 		int gate_div = 10 ;
 		
 		// ゲートの配置距離
-		float[] gradient = new float[10] { 0.8f,  1.5f, 3.8f, 4.5f, 8.0f, 8.5f, 11.0f, 13.5f, 15.8f , 21.0f };
+		float[] espos = new float[10] { 0.8f,  1.5f, 3.8f, 4.5f, 8.0f, 8.5f, 11.0f, 13.5f, 15.8f , 21.0f };
 		// gtype holds codes 0, 1 and 2. The layout per code comes from Auto_Gate, and each entry
-		// pairs with the gradient at the same index.
+		// pairs with the espos entry at the same index.
 		int[] gtype = new int[10] { 2 , 2 , 0 , 0 , 2 , 2 , 1 , 2 , 0 , 1 };
 
 		// ゲート生成
-		Auto_Gate(gate_div,gradient, gtype);
+		Auto_Gate(gate_div,espos, gtype);
 
 		// スタート位置の算出
 		start_pos = CalcStartPos(150.0f) ;
@@ -832,32 +832,32 @@ public partial class Course : MonoBehaviour {
 		effect.Param(18, 80, Effect.SpdVec);
 
 		// 特殊エフィックの配置
-		Rv div = Rv.Set(1 , 0.1f , 0 , 20.0f);
-		Vec3 off = Vec3.Set(25.0f , 15.0f , 2.0f);
-		effect.Build(div, off, Effect.State.Spec);	
+		Rv at = Rv.Set(1 , 0.1f , 0 , 20.0f);
+		Vec3 size = Vec3.Set(25.0f , 15.0f , 2.0f);
+		effect.Build(at, size, Effect.State.Spec);	
 		effect.Param(180 ,  180 , Rv.Set(1.85f , 0.0f , 15.0f),  0.4f);
 		
 		// アクセラレイター展開
 		effect.Optimize(this);
 		
 		// 建造物数
-		int d = 0 ;
+		int NB = 0 ;
 		float[] mpos = new float[2] ;
 		// Zero extra buildings are placed, the same as the other courses.
-		Auto_Build(DEFAULT_BLD , d ,  mpos) ; 
+		Auto_Build(DEFAULT_BLD , NB ,  mpos) ; 
 
 		// ゲート数
 		int gate_div = 14 ;
 		
 		// ゲートの配置距離
-		float[] gradient = new float[14] {0.7f, 3.0f, 3.9f, 4.2f, 4.5f, 4.8f, 6.7f, 9.0f, 9.5f, 10.0f, 10.5f, 12.5f, 15.2f, 15.8f };
+		float[] espos = new float[14] {0.7f, 3.0f, 3.9f, 4.2f, 4.5f, 4.8f, 6.7f, 9.0f, 9.5f, 10.0f, 10.5f, 12.5f, 15.2f, 15.8f };
 		// Gates 2 to 5 and 7 to 10 use type 2, and they sit within 3.9 to 4.8 and 9.0 to 10.5.
 		// That first group overlaps the pads at 4.1 and 5.1, and the second overlaps the pads from
 		// 8.6 to 9.8.
 		int[] gtype = new int[14] { 0 , 0 , 2 , 2 , 2 , 2 , 1 , 2 , 2 , 2 , 2 , 0 , 0 , 0 };
 
 		// ゲート生成
-		Auto_Gate(gate_div,gradient, gtype);
+		Auto_Gate(gate_div,espos, gtype);
 
 		// スタート位置の算出
 		start_pos = CalcStartPos(-100.0f) ;

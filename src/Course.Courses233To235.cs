@@ -134,14 +134,14 @@ public partial class Course : MonoBehaviour {
 		int tbld_num = 0;
 		float[] tbld_pos = new float[2];
 		Auto_Build( DEFAULT_BLD , tbld_num , tbld_pos );
-		// tgate_num must equal the length of both tgate_pos and tbldl, since the three are read as
-		// parallel lists.
+		// tgate_num must equal the length of both tgate_pos and tgate_type, since the three are read
+		// as parallel lists.
 		int tgate_num = 10;
 		// Gate positions use the same control-point units as the effects and are listed in
 		// ascending order.
 		float[] tgate_pos = {0.8f,1.6f,2.4f,3.5f,9.3f,9.8f,10.9f,11.5f,12.8f,17.2f};
-		int[] tbldl = {2,2,2,1,2,2,0,0,1,2};
-		Auto_Gate( tgate_num , tgate_pos , tbldl );
+		int[] tgate_type = {2,2,2,1,2,2,0,0,1,2};
+		Auto_Gate( tgate_num , tgate_pos , tgate_type );
 		//
 		start_pos  = CalcStartPos( 50.0f );
 		rival_top  = CalcRivalPos( start_pos  ,    0 );
@@ -248,8 +248,8 @@ public partial class Course : MonoBehaviour {
 		Auto_Build( DEFAULT_BLD , tbld_num , tbld_pos );
 		int tgate_num = 10;
 		float[] tgate_pos = {2.8f,3.2f,3.7f,4.2f,5.5f,8.4f,8.9f,9.4f,9.9f,12.8f};
-		int[] tbldl = {0,0,0,0,1,2,2,2,2,1};
-		Auto_Gate( tgate_num , tgate_pos , tbldl );
+		int[] tgate_type = {0,0,0,0,1,2,2,2,2,1};
+		Auto_Gate( tgate_num , tgate_pos , tgate_type );
 		//
 		start_pos  = CalcStartPos( 0.0f );
 		rival_top  = CalcRivalPos( start_pos  ,    0 );
@@ -372,8 +372,8 @@ public partial class Course : MonoBehaviour {
 		Auto_Build( DEFAULT_BLD , tbld_num , tbld_pos );
 		int tgate_num = 15;
 		float[] tgate_pos = {0.6f,1.2f,1.8f,3.6f,4.3f,5.0f,5.7f,7.5f,11.5f,12.3f,15.7f,16.3f,19.3f,21.8f,22.3f};
-		int[] tbldl = {2,2,2,2,2,2,2,1,1,2,0,0,2,2,2};
-		Auto_Gate( tgate_num , tgate_pos , tbldl );
+		int[] tgate_type = {2,2,2,2,2,2,2,1,1,2,0,0,2,2,2};
+		Auto_Gate( tgate_num , tgate_pos , tgate_type );
 		//
 		start_pos  = CalcStartPos( -100.0f );
 		rival_top  = CalcRivalPos( start_pos  ,    0 );

@@ -107,13 +107,13 @@ public partial class Course : MonoBehaviour
 		InputType( 6, RoadType.R_NONE );
 		InputLand( 6, 8, 18, 0, 0, 0, 0 );
 		InputType( 7, RoadType.R_WAL1 );
-		InputLand( 7, 18, 15, 0, 0, MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE);
+		InputLand( 7, 18, 15, 0, 0, 0.2f, 0.2f);
 		InputType( 8, RoadType.R_WAL2 );
-		InputLand( 8, 15, 15, 0, 0, MODEL_TUNNEL_ROOF_SCALE, MODEL_TUNNEL_ROOF_SCALE);
+		InputLand( 8, 15, 15, 0, 0, 0.2f, 0.2f);
 		InputType( 9, RoadType.R_WAL2 );
-		InputLand( 9, 15, 22, 0, 0, MODEL_TUNNEL_ROOF_SCALE, 0.4f);
+		InputLand( 9, 15, 22, 0, 0, 0.2f, 0.4f);
 		InputType( 10, RoadType.R_WAL2 );
-		InputLand(10, 22, 15, 0, 5, 0.4f, MODEL_TUNNEL_ROOF_SCALE);
+		InputLand(10, 22, 15, 0, 5, 0.4f, 0.2f);
         InputType(11, RoadType.R_WAL2);
         InputLand(11, 18, 18, 0, 0, 0.5f, 0.5f);
         InputType(12, RoadType.R_TUNN);
@@ -157,7 +157,7 @@ public partial class Course : MonoBehaviour
 		effect.Param( 18, 80, Effect.SpdVec );
 		effect.Build( 0.4f, 0.3f, Effect.Position.Center, Effect.State.Lev2 );
 		effect.Param( 18, 80, Effect.JmpVec );
-        effect.Build(LAND_SCALE, 0.4f, Effect.Position.Center, Effect.State.Lev1);
+        effect.Build(0.8f, 0.4f, Effect.Position.Center, Effect.State.Lev1);
 		effect.Param( 18, 80, Effect.SpdVec );
 		effect.Build( 3.5f, 0.6f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
@@ -187,22 +187,22 @@ public partial class Course : MonoBehaviour
 		effect.Param( 18, 80, Effect.SpdVec );
 		// The special marker uses its own rule and position instead of the usual track position
 		// and side.
-		Rv use = Rv.Set( 6, 0.15f, 0, 10 );
-		Vec3 mpos = Vec3.Set( 25, 10, 2 );
-		effect.Build( use, mpos, Effect.State.Spec );
+		Rv at = Rv.Set( 6, 0.15f, 0, 10 );
+		Vec3 size = Vec3.Set( 25, 10, 2 );
+		effect.Build( at, size, Effect.State.Spec );
 		effect.Param( 150, 150, Rv.Set( 6.7f, 0.5f, 30 ), 0.5f );
 
 		// Optimize is run only after every effect has been built.
 		effect.Optimize(this);
 
-		int ofs = 0;
-		float[] fnum = new float[2];
-		Auto_Build( 96, ofs, fnum );
-		int n = 9;
-		// The gate positions and side codes are read in pairs, so pp and pl must each have n
-		// entries.
-		float[] pp = { 4.1f, 4.5f, 4.9f, 9.0f, 9.5f, 10f, 15.4f, 16.2f, 18.3f };	int[] pl = { 2, 2, 2, 0, 0, 0, 1, 1, 1 };
-		Auto_Gate( n, pp, pl );
+		int NB = 0;
+		float[] blpos = new float[2];
+		Auto_Build( DEFAULT_BLD, NB, blpos );
+		int NE = 9;
+		// The gate positions and gate kinds are read in pairs, so espos and evtype must each have
+		// NE entries.
+		float[] espos = { 4.1f, 4.5f, 4.9f, 9.0f, 9.5f, 10f, 15.4f, 16.2f, 18.3f };	int[] evtype = { 2, 2, 2, 0, 0, 0, 1, 1, 1 };
+		Auto_Gate( NE, espos, evtype );
 
 		// The rival's start depends on the start position, so the start position must be computed
 		// first.
@@ -297,11 +297,11 @@ public partial class Course : MonoBehaviour
 		InputType( 3, RoadType.R_WAL2 );
 		InputLand( 3, 18, 12, 0, 3, 0.3f, 0.3f);
 		InputType( 4, RoadType.R_TUNN );
-		InputLand( 4, 18, 10, 0, 2, 0.3f, MODEL_TUNNEL_ROOF_SCALE);
+		InputLand( 4, 18, 10, 0, 2, 0.3f, 0.2f);
 		InputType( 5, RoadType.R_WAL2 );
-		InputLand( 5, 18, 10, 0, 2, 0.3f, MODEL_TUNNEL_ROOF_SCALE);
+		InputLand( 5, 18, 10, 0, 2, 0.3f, 0.2f);
 		InputType( 6, RoadType.R_TUNN );
-		InputLand( 6, 18, 10, 0, 2, 0.3f, MODEL_TUNNEL_ROOF_SCALE);
+		InputLand( 6, 18, 10, 0, 2, 0.3f, 0.2f);
 		InputType( 7, RoadType.R_WAL2 );
 		InputLand( 7, 18, 12, -5, 0, 0.3f, 0.3f);
 		InputType( 8, RoadType.R_WAL2 );
@@ -345,7 +345,7 @@ public partial class Course : MonoBehaviour
 		effect.Param( 18, 80, Effect.SpdVec );
 		effect.Build( 0.6f, 0.3f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
-        effect.Build(LAND_SCALE, 0.4f, Effect.Position.Center, Effect.State.Lev1);
+        effect.Build(0.8f, 0.4f, Effect.Position.Center, Effect.State.Lev1);
 		effect.Param( 18, 80, Effect.SpdVec );
 		effect.Build( 2.7f, 0.6f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
@@ -355,23 +355,23 @@ public partial class Course : MonoBehaviour
 		effect.Param( 18, 80, Effect.SpdVec );
 		effect.Build( 7.7f, 0.6f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
-		effect.Build( 13.4f, LAND_SCALE, Effect.Position.Center, Effect.State.Lev1 );
+		effect.Build( 13.4f, 0.8f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
-		effect.Build( 16.5f, LAND_SCALE, Effect.Position.Center, Effect.State.Lev1 );
+		effect.Build( 16.5f, 0.8f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
-		effect.Build( 17.8f, LAND_SCALE, Effect.Position.Center, Effect.State.Lev1 );
+		effect.Build( 17.8f, 0.8f, Effect.Position.Center, Effect.State.Lev1 );
 		effect.Param( 18, 80, Effect.SpdVec );
 
 		effect.Optimize(this);
 
-		int ofs = 0;
-		float[] fnum = new float[2];
-		Auto_Build( 96, ofs, fnum );
-		int n = 11;
+		int NB = 0;
+		float[] blpos = new float[2];
+		Auto_Build( DEFAULT_BLD, NB, blpos );
+		int NE = 11;
 		// The gate positions are not sorted; 12.7 comes after 16.3. Each entry pairs only with the
-		// pl value at the same index.
-		float[] pp = { 4.2f, 4.5f, 4.8f, 9.3f, 9.8f, 10.3f, 13.2f, 15.6f, 16.3f, 12.7f, 17.8f };	int[] pl = { 2, 2, 2, 2, 2, 2, 0, 0, 0, 0, 1 };
-		Auto_Gate( n, pp, pl );
+		// evtype value at the same index.
+		float[] espos = { 4.2f, 4.5f, 4.8f, 9.3f, 9.8f, 10.3f, 13.2f, 15.6f, 16.3f, 12.7f, 17.8f };	int[] evtype = { 2, 2, 2, 2, 2, 2, 0, 0, 0, 0, 1 };
+		Auto_Gate( NE, espos, evtype );
 
 		start_pos = CalcStartPos( -50 );
 		rival_top = CalcRivalPos( start_pos, 0 );
@@ -528,14 +528,14 @@ public partial class Course : MonoBehaviour
 
 		effect.Optimize(this);
 
-		int ofs = 0;
-		float[] fnum = new float[2];
-		Auto_Build( 96, ofs, fnum );
-		int n = 10;
-		// Each gate uses the side code at the same index in pl, so the two arrays must be the same
-		// length n.
-		float[] pp = { 6.2f, 9.0f, 9.5f, 10f, 10.5f, 12.2f, 15.2f, 15.8f, 16.4f, 17.0f };	int[] pl = { 1, 2, 2, 2, 2, 1, 0, 0, 0, 0 };
-		Auto_Gate( n, pp, pl );
+		int NB = 0;
+		float[] blpos = new float[2];
+		Auto_Build( DEFAULT_BLD, NB, blpos );
+		int NE = 10;
+		// Each gate uses the gate kind at the same index in evtype, so the two arrays must be the
+		// same length NE.
+		float[] espos = { 6.2f, 9.0f, 9.5f, 10f, 10.5f, 12.2f, 15.2f, 15.8f, 16.4f, 17.0f };	int[] evtype = { 1, 2, 2, 2, 2, 1, 0, 0, 0, 0 };
+		Auto_Gate( NE, espos, evtype );
 
 		start_pos = CalcStartPos( -50 );
 		rival_top = CalcRivalPos( start_pos, 0 );

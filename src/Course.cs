@@ -105,22 +105,20 @@
         {
             // Unset entries stay false, so sky types 0, 2, 4 and 6 are true and 1, 3 and 5 are
             // false.
-            bool[] flagArray1 = new bool[7];
-            flagArray1[0] = true;
-            flagArray1[2] = true;
-            flagArray1[4] = true;
-            flagArray1[6] = true;
-            envSkyType = flagArray1;
+            envSkyType = new bool[7];
+            envSkyType[0] = true;
+            envSkyType[2] = true;
+            envSkyType[4] = true;
+            envSkyType[6] = true;
             // Unset entry 1 stays 0, so environments 0 and 1 share sky 0. The pairs 2-3 and 4-5
             // also share a sky, and 6 has its own.
-            int[] numArray1 = new int[7];
-            numArray1[0] = 0;
-            numArray1[2] = 1;
-            numArray1[3] = 1;
-            numArray1[4] = 2;
-            numArray1[5] = 2;
-            numArray1[6] = 3;
-            envSkyNum = numArray1;
+            envSkyNum = new int[7];
+            envSkyNum[0] = 0;
+            envSkyNum[2] = 1;
+            envSkyNum[3] = 1;
+            envSkyNum[4] = 2;
+            envSkyNum[5] = 2;
+            envSkyNum[6] = 3;
             // The ground index maps one to one to the environment index.
             envGroundNum = new int[] { 0, 1, 2, 3, 4, 5, 6 };
         }
@@ -471,11 +469,11 @@
         private void CourseDef111()
         {
             int iNumPoint = 7;
-            float[] numArray = new float[] { 32f, 50f, 50f, 40f, 30f, 15f, 10f };
-            float[] numArray2 = new float[] { 1f, 4f, 3f, 1f, 1f, 4f, 0f };
-            float[] numArray3 = new float[] { 10f, 13f, 20f, 35f, 27f, 35f, 15f };
-            float[] numArray4 = new float[] { 0f, 6f, 8f, 4f, -3f, -2f, 9f };
-            int[] numArray5 = new int[] { 0, 4, 4, 4, 5, 5, 5 };
+            float[] pos_x = new float[] { 32f, 50f, 50f, 40f, 30f, 15f, 10f };
+            float[] pos_y = new float[] { 1f, 4f, 3f, 1f, 1f, 4f, 0f };
+            float[] pos_z = new float[] { 10f, 13f, 20f, 35f, 27f, 35f, 15f };
+            float[] theta = new float[] { 0f, 6f, 8f, 4f, -3f, -2f, 9f };
+            int[] typ = new int[] { 0, 4, 4, 4, 5, 5, 5 };
             this.pnum = iNumPoint;
             Rv.SetLimit(this.pnum);
             // The loop fills n+2 entries and shifts the data by one. Entry i takes data (i+n-1)%n,
@@ -486,14 +484,14 @@
             {
                 // Raw units: x=32 becomes 32*380=12160. The two scale passes below multiply that
                 // by 0.075 and then 0.75 (0.05625 in total), which gives 684.
-                this.point[i].x = numArray[((i + iNumPoint) - 1) % iNumPoint] * 380f;
-                this.point[i].y = (numArray2[((i + iNumPoint) - 1) % iNumPoint] * 400f) + 80f;
-                this.point[i].z = numArray3[((i + iNumPoint) - 1) % iNumPoint] * 380f;
+                this.point[i].x = pos_x[(i + iNumPoint - 1) % iNumPoint] * 380f;
+                this.point[i].y = pos_y[(i + iNumPoint - 1) % iNumPoint] * 400f + 80f;
+                this.point[i].z = pos_z[(i + iNumPoint - 1) % iNumPoint] * 380f;
             }
             // CLASSIC_SCALE first, then COURSE_SCALE. Both passes cover all NUM_POINT entries,
             // including the unused zero ones.
-            ScaleVector(this.point, Vec3.Set(0.075f, 0.075f, 0.075f), NUM_POINT);
-            ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(CLASSIC_SCALE, CLASSIC_SCALE, CLASSIC_SCALE), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(COURSE_SCALE, COURSE_SCALE, COURSE_SCALE), NUM_POINT);
             AddVector(this.point, Vec3.Set(0f, 0f, 0f), NUM_POINT);
             // The centre is worked out after scaling and offsetting, so it is in final world
             // units. DefineSvec comes after that.
@@ -503,7 +501,7 @@
             {
                 // Bank angles in degrees use the same one-step shift as the points. -5*6 gives -30
                 // degrees at entry 2.
-                this.angk[i] = -5f * numArray4[((i + iNumPoint) - 1) % iNumPoint];
+                this.angk[i] = -5f * theta[(i + iNumPoint - 1) % iNumPoint];
             }
             ClassicAngle(this.angk, iNumPoint);
             // 0.017444445 is 3.14/180, so this turns degrees into radians with pi taken as 3.14.
@@ -515,18 +513,18 @@
             DefineSang(this.angk, this.angs, NUM_POINT);
             // Texture numbers are set from pnum before DefineTexture uses them below.
             AutoCourseTexture(this.pnum, this.texnum);
-            float[] numArray6 = new float[] { 300f, 300f, 300f, 300f, 300f, 300f, 300f };
-            float[] numArray7 = new float[] { 300f, 300f, 300f, 300f, 300f, 300f, 300f };
-            float[] numArray8 = new float[7];
-            float[] numArray9 = new float[] { 0f, 0f, 250f, 0f, 250f, 250f, 0f };
+            float[] wid1 = new float[] { 300f, 300f, 300f, 300f, 300f, 300f, 300f };
+            float[] wid2 = new float[] { 300f, 300f, 300f, 300f, 300f, 300f, 300f };
+            float[] height1 = new float[7];
+            float[] height2 = new float[] { 0f, 0f, 250f, 0f, 250f, 250f, 0f };
             // This loop also runs over n+2 entries, but here entry i reads data i%n with no shift.
             // So type and land at entry 1 come from data 1, while point 1 comes from data 0.
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
-                this.InputType(i, ClassicGuard(numArray5[i % iNumPoint]));
+                this.InputType(i, ClassicGuard(typ[i % iNumPoint]));
                 // Widths are scaled by CLASSIC_WIDTH (0.07) and heights by CLASSIC_HEIGHT (0.035).
                 // A width of 300 becomes 21, and a height of 250 becomes 8.75.
-                this.InputLand(i, (numArray6[i % iNumPoint] * 0.07f), (numArray7[i % iNumPoint] * 0.07f), (numArray8[i % iNumPoint] * 0.035f), (numArray9[i % iNumPoint] * 0.035f));
+                this.InputLand(i, wid1[i % iNumPoint] * CLASSIC_WIDTH, wid2[i % iNumPoint] * CLASSIC_WIDTH, height1[i % iNumPoint] * CLASSIC_HEIGHT, height2[i % iNumPoint] * CLASSIC_HEIGHT);
             }
             // A factor of 1 leaves the widths as they are. The call keeps the same step sequence
             // as the other course definitions.
@@ -561,12 +559,12 @@
             this.Auto_Build(DEFAULT_BLD, 0, new float[2]);
             // The gate count must match the length of both gate arrays. Here there is 1 gate at
             // position 1.1, of kind 2.
-            int num3 = 1;
-            float[] numArray10 = new float[] { 1.1f };
-            int[] numArray11 = new int[] { 2 };
+            int NE = 1;
+            float[] espos = new float[] { 1.1f };
+            int[] evtype = new int[] { 2 };
             // Gate kinds are set by ClassicGate before Auto_Gate places the gates.
-            this.ClassicGate(num3, numArray11);
-            this.Auto_Gate(num3, numArray10, numArray11);
+            this.ClassicGate(NE, evtype);
+            this.Auto_Gate(NE, espos, evtype);
             // The rival position is measured from the start position, so the start has to be
             // computed first.
             this.start_pos = this.CalcStartPos(0f);
@@ -577,11 +575,11 @@
         private void CourseDef112()
         {
             int iNumPoint = 20;
-            float[] numArray = new float[] { -5f, -3f, -3f, 0f, 2f, 3f, 3f, 3f, 4f, 3f, 1.9f, 1.5f, 1.1f, 0f, 0f, 0f, -1.1f, -1.5f, -1.9f, -3f };
-            float[] numArray2 = new float[] { 3f, 0f, 1f, 4f, 2f, 3f, 4f, 2f, 3f, 6f, 6f, 3f, 0f, 0f, 0f, 0f, 0f, 3f, 6f, 6f };
-            float[] numArray3 = new float[] { 2f, 3f, 7f, 6f, 7f, 4f, 3f, 2f, -1f, -3f, -3f, -3f, -3f, -3f, -1.5f, 0f, 0f, 0f, 0f, 0f };
-            float[] numArray4 = new float[] { 0f, 5f, -4f, 3f, -4f, 3f, -2f, 2f, -2f, -3f, 0f, 0f, 0f, -4f, 0f, 4f, 0f, 0f, 0f, 0f };
-            int[] numArray5 = new int[] { 5, 0, 0, 0, 0, 0, 2, 4, 2, 0, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5 };
+            float[] pos_x = new float[] { -5f, -3f, -3f, 0f, 2f, 3f, 3f, 3f, 4f, 3f, 1.9f, 1.5f, 1.1f, 0f, 0f, 0f, -1.1f, -1.5f, -1.9f, -3f };
+            float[] pos_y = new float[] { 3f, 0f, 1f, 4f, 2f, 3f, 4f, 2f, 3f, 6f, 6f, 3f, 0f, 0f, 0f, 0f, 0f, 3f, 6f, 6f };
+            float[] pos_z = new float[] { 2f, 3f, 7f, 6f, 7f, 4f, 3f, 2f, -1f, -3f, -3f, -3f, -3f, -3f, -1.5f, 0f, 0f, 0f, 0f, 0f };
+            float[] theta = new float[] { 0f, 5f, -4f, 3f, -4f, 3f, -2f, 2f, -2f, -3f, 0f, 0f, 0f, -4f, 0f, 4f, 0f, 0f, 0f, 0f };
+            int[] typ = new int[] { 5, 0, 0, 0, 0, 0, 2, 4, 2, 0, 5, 5, 5, 5, 5, 5, 5, 5, 5, 5 };
             this.pnum = iNumPoint;
             // Rv.SetLimit takes the point count before any Rv.Set call, so positions such as those
             // in the effects wrap at pnum.
@@ -590,20 +588,20 @@
             {
                 // Same one-step wrap as the first course, with a grid of 1800. x=-5 becomes -9000,
                 // which the scale passes turn into about -506.
-                this.point[i].x = numArray[((i + iNumPoint) - 1) % iNumPoint] * 1800f;
+                this.point[i].x = pos_x[(i + iNumPoint - 1) % iNumPoint] * 1800f;
                 // Height is data*400+250. Data 6 gives 2650 before scaling.
-                this.point[i].y = (numArray2[((i + iNumPoint) - 1) % iNumPoint] * 400f) + 250f;
-                this.point[i].z = numArray3[((i + iNumPoint) - 1) % iNumPoint] * 1800f;
+                this.point[i].y = pos_y[(i + iNumPoint - 1) % iNumPoint] * 400f + 250f;
+                this.point[i].z = pos_z[(i + iNumPoint - 1) % iNumPoint] * 1800f;
             }
-            ScaleVector(this.point, Vec3.Set(0.075f, 0.075f, 0.075f), NUM_POINT);
-            ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(CLASSIC_SCALE, CLASSIC_SCALE, CLASSIC_SCALE), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(COURSE_SCALE, COURSE_SCALE, COURSE_SCALE), NUM_POINT);
             AddVector(this.point, Vec3.Set(0f, 0f, 0f), NUM_POINT);
             this.CalcCenter();
             DefineSvec(this.point, this.slpot, NUM_POINT);
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
                 // Bank is -10 per unit here. Data 5 gives -50 degrees before conversion.
-                this.angk[i] = -10f * numArray4[((i + iNumPoint) - 1) % iNumPoint];
+                this.angk[i] = -10f * theta[(i + iNumPoint - 1) % iNumPoint];
             }
             ClassicAngle(this.angk, iNumPoint);
             ScaleAngle(this.angk, 0.017444445f, NUM_POINT);
@@ -612,14 +610,14 @@
             AutoCourseTexture(this.pnum, this.texnum);
             // The narrower 150 entries at data 6 and 8 match the only non-zero heights (100),
             // which come to 3.5 after scaling.
-            float[] numArray6 = new float[] { 250f, 250f, 250f, 250f, 250f, 250f, 150f, 250f, 150f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f };
-            float[] numArray7 = new float[] { 250f, 250f, 250f, 250f, 250f, 250f, 150f, 250f, 150f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f };
-            float[] numArray8 = new float[] { 0f, 0f, 0f, 0f, 0f, 0f, 100f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
-            float[] numArray9 = new float[] { 0f, 0f, 0f, 0f, 0f, 0f, 100f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
+            float[] wid1 = new float[] { 250f, 250f, 250f, 250f, 250f, 250f, 150f, 250f, 150f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f };
+            float[] wid2 = new float[] { 250f, 250f, 250f, 250f, 250f, 250f, 150f, 250f, 150f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f, 250f };
+            float[] height1 = new float[] { 0f, 0f, 0f, 0f, 0f, 0f, 100f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
+            float[] height2 = new float[] { 0f, 0f, 0f, 0f, 0f, 0f, 100f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
-                this.InputType(i, ClassicGuard(numArray5[i % iNumPoint]));
-                this.InputLand(i, (numArray6[i % iNumPoint] * 0.07f), (numArray7[i % iNumPoint] * 0.07f), (numArray8[i % iNumPoint] * 0.035f), (numArray9[i % iNumPoint] * 0.035f));
+                this.InputType(i, ClassicGuard(typ[i % iNumPoint]));
+                this.InputLand(i, wid1[i % iNumPoint] * CLASSIC_WIDTH, wid2[i % iNumPoint] * CLASSIC_WIDTH, height1[i % iNumPoint] * CLASSIC_HEIGHT, height2[i % iNumPoint] * CLASSIC_HEIGHT);
             }
             ScaleWidth(this.width1, 1f, NUM_POINT);
             ScaleWidth(this.width2, 1f, NUM_POINT);
@@ -638,12 +636,12 @@
             this.effect.Param(18, 80, Effect.JmpVec);
             this.effect.Optimize(this);
             this.Auto_Build(DEFAULT_BLD, 0, new float[2]);
-            int num3 = 1;
+            int NE = 1;
             // A single gate of kind 1 at position 4.9.
-            float[] numArray10 = new float[] { 4.9f };
-            int[] numArray11 = new int[] { 1 };
-            this.ClassicGate(num3, numArray11);
-            this.Auto_Gate(num3, numArray10, numArray11);
+            float[] espos = new float[] { 4.9f };
+            int[] evtype = new int[] { 1 };
+            this.ClassicGate(NE, evtype);
+            this.Auto_Gate(NE, espos, evtype);
             this.start_pos = this.CalcStartPos(0f);
             this.rival_top = this.CalcRivalPos(this.start_pos, 0f);
             this.basis_tim = this.CalcBasisTim(0, 0);
@@ -652,22 +650,22 @@
         private void CourseDef113()
         {
             int iNumPoint = 13;
-            float[] numArray = new float[] { 0f, 4f, 7f, 8f, 10f, 6f, 2f, -1f, -3f, -7f, -4f, -8f, -3f };
-            float[] numArray2 = new float[] { 0f, 2f, 1f, 3f, 6f, 9f, 1f, 6f, 3f, 2f, 2f, 4f, 2f };
-            float[] numArray3 = new float[] { 6f, 5f, 3f, 0f, -2f, -6f, -6f, -2f, -5f, -3f, 0f, 3f, 4f };
-            float[] numArray4 = new float[] { 0f, 6f, 8f, 4f, -3f, -2f, 9f, 0f, -6f, -5f, 6f, -5f, 2f };
-            int[] numArray5 = new int[] { 0, 4, 4, 4, 5, 2, 0, 6, 4, 4, 3, 3, 0 };
+            float[] pos_x = new float[] { 0f, 4f, 7f, 8f, 10f, 6f, 2f, -1f, -3f, -7f, -4f, -8f, -3f };
+            float[] pos_y = new float[] { 0f, 2f, 1f, 3f, 6f, 9f, 1f, 6f, 3f, 2f, 2f, 4f, 2f };
+            float[] pos_z = new float[] { 6f, 5f, 3f, 0f, -2f, -6f, -6f, -2f, -5f, -3f, 0f, 3f, 4f };
+            float[] theta = new float[] { 0f, 6f, 8f, 4f, -3f, -2f, 9f, 0f, -6f, -5f, 6f, -5f, 2f };
+            int[] typ = new int[] { 0, 4, 4, 4, 5, 2, 0, 6, 4, 4, 3, 3, 0 };
             this.pnum = iNumPoint;
             Rv.SetLimit(this.pnum);
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
                 // Grid of 1500. Data 10 for x gives 15000 before scaling.
-                this.point[i].x = numArray[((i + iNumPoint) - 1) % iNumPoint] * 1500f;
-                this.point[i].y = (numArray2[((i + iNumPoint) - 1) % iNumPoint] * 400f) + 80f;
-                this.point[i].z = numArray3[((i + iNumPoint) - 1) % iNumPoint] * 1500f;
+                this.point[i].x = pos_x[(i + iNumPoint - 1) % iNumPoint] * 1500f;
+                this.point[i].y = pos_y[(i + iNumPoint - 1) % iNumPoint] * 400f + 80f;
+                this.point[i].z = pos_z[(i + iNumPoint - 1) % iNumPoint] * 1500f;
             }
-            ScaleVector(this.point, Vec3.Set(0.075f, 0.075f, 0.075f), NUM_POINT);
-            ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(CLASSIC_SCALE, CLASSIC_SCALE, CLASSIC_SCALE), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(COURSE_SCALE, COURSE_SCALE, COURSE_SCALE), NUM_POINT);
             AddVector(this.point, Vec3.Set(0f, 0f, 0f), NUM_POINT);
             this.CalcCenter();
             DefineSvec(this.point, this.slpot, NUM_POINT);
@@ -675,7 +673,7 @@
             {
                 // This course uses a positive factor of 5, unlike the negative factors on the
                 // other courses, so the bank direction is reversed for the same data sign.
-                this.angk[i] = 5f * numArray4[((i + iNumPoint) - 1) % iNumPoint];
+                this.angk[i] = 5f * theta[(i + iNumPoint - 1) % iNumPoint];
             }
             ClassicAngle(this.angk, iNumPoint);
             ScaleAngle(this.angk, 0.017444445f, NUM_POINT);
@@ -684,14 +682,14 @@
             AutoCourseTexture(this.pnum, this.texnum);
             // Left and right widths differ here. Left narrows at data 2 and 3, right at data 1 and
             // 2, so the road tapers across the points.
-            float[] numArray6 = new float[] { 300f, 300f, 120f, 120f, 300f, 150f, 300f, 300f, 300f, 300f, 300f, 300f, 300f };
-            float[] numArray7 = new float[] { 300f, 120f, 120f, 300f, 300f, 150f, 300f, 300f, 300f, 300f, 300f, 300f, 300f };
-            float[] numArray8 = new float[] { 0f, 0f, 0f, 0f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
-            float[] numArray9 = new float[] { 0f, 0f, 0f, 0f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
+            float[] wid1 = new float[] { 300f, 300f, 120f, 120f, 300f, 150f, 300f, 300f, 300f, 300f, 300f, 300f, 300f };
+            float[] wid2 = new float[] { 300f, 120f, 120f, 300f, 300f, 150f, 300f, 300f, 300f, 300f, 300f, 300f, 300f };
+            float[] height1 = new float[] { 0f, 0f, 0f, 0f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
+            float[] height2 = new float[] { 0f, 0f, 0f, 0f, 0f, 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
-                this.InputType(i, ClassicGuard(numArray5[i % iNumPoint]));
-                this.InputLand(i, (numArray6[i % iNumPoint] * 0.07f), (numArray7[i % iNumPoint] * 0.07f), (numArray8[i % iNumPoint] * 0.035f), (numArray9[i % iNumPoint] * 0.035f));
+                this.InputType(i, ClassicGuard(typ[i % iNumPoint]));
+                this.InputLand(i, wid1[i % iNumPoint] * CLASSIC_WIDTH, wid2[i % iNumPoint] * CLASSIC_WIDTH, height1[i % iNumPoint] * CLASSIC_HEIGHT, height2[i % iNumPoint] * CLASSIC_HEIGHT);
             }
             ScaleWidth(this.width1, 1f, NUM_POINT);
             ScaleWidth(this.width2, 1f, NUM_POINT);
@@ -728,11 +726,11 @@
             this.Auto_Build(DEFAULT_BLD, 0, new float[2]);
             // Four gates. The three of kind 0 close together at 7.2, 7.5 and 7.8 follow the
             // special pad's range from 6.95 to 7.85.
-            int num3 = 4;
-            float[] numArray10 = new float[] { 2.5f, 7.2f, 7.5f, 7.8f };
-            int[] numArray11 = new int[] { 2, 0, 0, 0 };
-            this.ClassicGate(num3, numArray11);
-            this.Auto_Gate(num3, numArray10, numArray11);
+            int NE = 4;
+            float[] espos = new float[] { 2.5f, 7.2f, 7.5f, 7.8f };
+            int[] evtype = new int[] { 2, 0, 0, 0 };
+            this.ClassicGate(NE, evtype);
+            this.Auto_Gate(NE, espos, evtype);
             this.start_pos = this.CalcStartPos(0f);
             this.rival_top = this.CalcRivalPos(this.start_pos, 0f);
             this.basis_tim = this.CalcBasisTim(0, 0);
@@ -741,23 +739,23 @@
         private void CourseDef114()
         {
             int iNumPoint = 8;
-            float[] numArray = new float[] { -3f, -7f, -7f, -4f, 1f, 5f, 8f, 2f };
-            float[] numArray2 = new float[] { 10f, 10f, 2f, 2f, 14f, 9f, 15f, 10f };
-            float[] numArray3 = new float[] { -3f, 1f, 4f, 4f, 1f, 3f, -1f, -3f };
-            float[] numArray4 = new float[] { -70f, -10f, 5f, -10f, 0f, -20f, -30f, 0f };
-            int[] numArray5 = new int[] { 0, 5, 0, 0, 5, 0, 0, 5 };
+            float[] pos_x = new float[] { -3f, -7f, -7f, -4f, 1f, 5f, 8f, 2f };
+            float[] pos_y = new float[] { 10f, 10f, 2f, 2f, 14f, 9f, 15f, 10f };
+            float[] pos_z = new float[] { -3f, 1f, 4f, 4f, 1f, 3f, -1f, -3f };
+            float[] theta = new float[] { -70f, -10f, 5f, -10f, 0f, -20f, -30f, 0f };
+            int[] typ = new int[] { 0, 5, 0, 0, 5, 0, 0, 5 };
             this.pnum = iNumPoint;
             Rv.SetLimit(this.pnum);
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
-                this.point[i].x = numArray[((i + iNumPoint) - 1) % iNumPoint] * 1200f;
+                this.point[i].x = pos_x[(i + iNumPoint - 1) % iNumPoint] * 1200f;
                 // Height is data*400-500, so this course can sit lower. Data 2 gives 300 before
                 // scaling.
-                this.point[i].y = (numArray2[((i + iNumPoint) - 1) % iNumPoint] * 400f) - 500f;
-                this.point[i].z = numArray3[((i + iNumPoint) - 1) % iNumPoint] * 1200f;
+                this.point[i].y = pos_y[(i + iNumPoint - 1) % iNumPoint] * 400f - 500f;
+                this.point[i].z = pos_z[(i + iNumPoint - 1) % iNumPoint] * 1200f;
             }
-            ScaleVector(this.point, Vec3.Set(0.075f, 0.075f, 0.075f), NUM_POINT);
-            ScaleVector(this.point, Vec3.Set(0.75f, 0.75f, 0.75f), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(CLASSIC_SCALE, CLASSIC_SCALE, CLASSIC_SCALE), NUM_POINT);
+            ScaleVector(this.point, Vec3.Set(COURSE_SCALE, COURSE_SCALE, COURSE_SCALE), NUM_POINT);
             AddVector(this.point, Vec3.Set(0f, 0f, 0f), NUM_POINT);
             this.CalcCenter();
             DefineSvec(this.point, this.slpot, NUM_POINT);
@@ -765,22 +763,22 @@
             {
                 // The raw bank data here is large (-70). At -1.5 per unit that gives 105 degrees
                 // at that point.
-                this.angk[i] = -1.5f * numArray4[((i + iNumPoint) - 1) % iNumPoint];
+                this.angk[i] = -1.5f * theta[(i + iNumPoint - 1) % iNumPoint];
             }
             ClassicAngle(this.angk, iNumPoint);
             ScaleAngle(this.angk, 0.017444445f, NUM_POINT);
             AddAngle(this.angk, 0f, NUM_POINT);
             DefineSang(this.angk, this.angs, NUM_POINT);
             AutoCourseTexture(this.pnum, this.texnum);
-            float[] numArray6 = new float[] { 350f, 350f, 350f, 350f, 350f, 350f, 350f, 350f };
-            float[] numArray7 = new float[] { 350f, 350f, 350f, 350f, 350f, 350f, 350f, 350f };
+            float[] wid1 = new float[] { 350f, 350f, 350f, 350f, 350f, 350f, 350f, 350f };
+            float[] wid2 = new float[] { 350f, 350f, 350f, 350f, 350f, 350f, 350f, 350f };
             // Both height arrays are all zero, so this course has no raised edges anywhere.
-            float[] numArray8 = new float[8];
-            float[] heightRight = new float[8];
+            float[] height1 = new float[8];
+            float[] height2 = new float[8];
             for (int i = 0; i < (iNumPoint + 2); i++)
             {
-                this.InputType(i, ClassicGuard(numArray5[i % iNumPoint]));
-                this.InputLand(i, (numArray6[i % iNumPoint] * 0.07f), (numArray7[i % iNumPoint] * 0.07f), (numArray8[i % iNumPoint] * 0.035f), (heightRight[i % iNumPoint] * 0.035f));
+                this.InputType(i, ClassicGuard(typ[i % iNumPoint]));
+                this.InputLand(i, wid1[i % iNumPoint] * CLASSIC_WIDTH, wid2[i % iNumPoint] * CLASSIC_WIDTH, height1[i % iNumPoint] * CLASSIC_HEIGHT, height2[i % iNumPoint] * CLASSIC_HEIGHT);
             }
             ScaleWidth(this.width1, 1f, NUM_POINT);
             ScaleWidth(this.width2, 1f, NUM_POINT);
@@ -807,11 +805,11 @@
             this.Auto_Build(DEFAULT_BLD, 0, new float[2]);
             // Gate count 4 matches both arrays. The three kind-0 gates sit 0.2 apart, and a kind-2
             // gate sits at 6.8.
-            int num3 = 4;
-            float[] numArray10 = new float[] { 3.7f, 3.9f, 4.1f, 6.8f };
-            int[] numArray11 = new int[] { 0, 0, 0, 2 };
-            this.ClassicGate(num3, numArray11);
-            this.Auto_Gate(num3, numArray10, numArray11);
+            int NE = 4;
+            float[] espos = new float[] { 3.7f, 3.9f, 4.1f, 6.8f };
+            int[] evtype = new int[] { 0, 0, 0, 2 };
+            this.ClassicGate(NE, evtype);
+            this.Auto_Gate(NE, espos, evtype);
             this.start_pos = this.CalcStartPos(0f);
             this.rival_top = this.CalcRivalPos(this.start_pos, 0f);
             this.basis_tim = this.CalcBasisTim(0, 0);
