@@ -9,50 +9,50 @@ public partial class Course : MonoBehaviour
 		// Builds the start gate at the third value 23 of this Rv: a board 60 by 20 scaled by 0.2,
 		// plus four corner meshes each inset 5 units and turned a further quarter turn.
 		Rv rv = Rv.Set(0f, 0f, 23f);
-		float num = 60f;
-		float num2 = 20f;
+		float boardWidth = 60f;
+		float boardHeight = 20f;
 		Vec3 pointB = this.GetPointB(rv);
 		Mat3 mat = Mat3.Multi(Mat3.RotateX(-0.75f), this.GetMatrixB(rv));
 		this.startBoard = UnityEngine.Object.Instantiate<GameObject>(this.BoardStart);
 		this.startBoardRenderer = this.startBoard.GetComponent<Renderer>();
-		this.startBoard.transform.localScale = new Vector3(0.2f * num, 1f, 0.2f * num2);
+		this.startBoard.transform.localScale = new Vector3(0.2f * boardWidth, 1f, 0.2f * boardHeight);
 		this.startBoard.transform.position = new Vector3(pointB.x, pointB.y, pointB.z);
 		// Unity looks along -vy with -vz as up, so the board faces against the track frame's y
 		// axis.
 		this.startBoard.transform.rotation = Quaternion.LookRotation(new Vector3(-mat.vy.x, -mat.vy.y, -mat.vy.z), new Vector3(-mat.vz.x, -mat.vz.y, -mat.vz.z));
 		this.startBoardRenderer.material.mainTextureScale = new Vector2(1f, 0.25f);
 		this.startBoardRenderer.material.mainTextureOffset = new Vector2(0f, 0f);
-		Vec3 vec = Vec3.Set(-1f * (num - 5f), num2 - 5f, 0f);
+		Vec3 vec = Vec3.Set(-1f * (boardWidth - 5f), boardHeight - 5f, 0f);
 		vec = mat.Trans(vec) + pointB;
-		Mat3 mat2 = Mat3.Multi(Mat3.RotateZ(0f), mat);
+		Mat3 cornerMat = Mat3.Multi(Mat3.RotateZ(0f), mat);
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
 		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
-		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
-		vec = Vec3.Set(num - 5f, num2 - 5f, 0f);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-cornerMat.vy.x, -cornerMat.vy.y, -cornerMat.vy.z), new Vector3(-cornerMat.vz.x, -cornerMat.vz.y, -cornerMat.vz.z));
+		vec = Vec3.Set(boardWidth - 5f, boardHeight - 5f, 0f);
 		vec = mat.Trans(vec) + pointB;
-		mat2 = Mat3.Multi(Mat3.RotateZ(1.57f), mat);
+		cornerMat = Mat3.Multi(Mat3.RotateZ(1.57f), mat);
 		gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
 		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
-		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
-		vec = Vec3.Set(num - 5f, -(num2 - 5f), 0f);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-cornerMat.vy.x, -cornerMat.vy.y, -cornerMat.vy.z), new Vector3(-cornerMat.vz.x, -cornerMat.vz.y, -cornerMat.vz.z));
+		vec = Vec3.Set(boardWidth - 5f, -(boardHeight - 5f), 0f);
 		vec = mat.Trans(vec) + pointB;
-		mat2 = Mat3.Multi(Mat3.RotateZ(3.14f), mat);
+		cornerMat = Mat3.Multi(Mat3.RotateZ(3.14f), mat);
 		gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
 		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
-		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
-		vec = Vec3.Set(-(num - 5f), -(num2 - 5f), 0f);
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-cornerMat.vy.x, -cornerMat.vy.y, -cornerMat.vy.z), new Vector3(-cornerMat.vz.x, -cornerMat.vz.y, -cornerMat.vz.z));
+		vec = Vec3.Set(-(boardWidth - 5f), -(boardHeight - 5f), 0f);
 		vec = mat.Trans(vec) + pointB;
-		mat2 = Mat3.Multi(Mat3.RotateZ(4.71f), mat);
+		cornerMat = Mat3.Multi(Mat3.RotateZ(4.71f), mat);
 		gameObject = UnityEngine.Object.Instantiate<GameObject>(this.MeshStart);
 		gameObject.transform.position = new Vector3(vec.x, vec.y, vec.z);
-		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-mat2.vy.x, -mat2.vy.y, -mat2.vy.z), new Vector3(-mat2.vz.x, -mat2.vz.y, -mat2.vz.z));
+		gameObject.transform.rotation = Quaternion.LookRotation(new Vector3(-cornerMat.vy.x, -cornerMat.vy.y, -cornerMat.vy.z), new Vector3(-cornerMat.vz.x, -cornerMat.vz.y, -cornerMat.vz.z));
 	}
 
 	public void setStartBoard(int type)
 	{
 		// Offsets step down a quarter per type, matching the 0.25 V scale set in CreateStart: type
 		// 0 gives 0.75, type 3 gives 0. Only 0 to 3 land inside the texture.
-		this.startBoardRenderer.material.mainTextureOffset = new Vector2(0f, 1f - 0.25f * (float)(type + 1));
+		this.startBoardRenderer.material.mainTextureOffset = new Vector2(0f, 1f - 0.25f * (type + 1));
 	}
 
 	private static void DefineSvec(Vec3[] pvec, Vec3[] svec, int number)
@@ -146,11 +146,11 @@ public partial class Course : MonoBehaviour
 		}
 		// Only the first pnum points set the centre, but all NUM_POINT points are shifted. Y is
 		// kept so heights stay as read.
-		Vec3 vec = p / (float)this.pnum;
+		Vec3 center = p / this.pnum;
 		for (int j = 0; j < Course.NUM_POINT; j++)
 		{
-			this.point[j].x = this.point[j].x - vec.x;
-			this.point[j].z = this.point[j].z - vec.z;
+			this.point[j].x = this.point[j].x - center.x;
+			this.point[j].z = this.point[j].z - center.z;
 		}
 	}
 
@@ -163,7 +163,7 @@ public partial class Course : MonoBehaviour
 			// Arc length by 100 chord samples per segment; a tighter curve reads slightly short.
 			for (int j = 0; j < 100; j++)
 			{
-				v = this.GetPoint(Rv.Set(i, (float)j / 100f, 0f, 0f)) - this.GetPoint(Rv.Set(i, (float)(j + 1) / 100f, 0f, 0f));
+				v = this.GetPoint(Rv.Set(i, j / 100f, 0f, 0f)) - this.GetPoint(Rv.Set(i, (j + 1) / 100f, 0f, 0f));
 				this.length[i] += v.Length();
 			}
 		}
@@ -192,15 +192,15 @@ public partial class Course : MonoBehaviour
 				this.fall_limit[i] = 0f;
 				// Starts at 0 and only goes down, so the limit is the lowest of 0 and the two
 				// height steps to the neighbours, less 20. Example: steps of 5 and -8 give -28.
-				float num = this.height1[(i + 1) % this.pnum] - this.height2[i];
-				float num2 = this.height2[(i - 1 + this.pnum) % this.pnum] - this.height1[i];
-				if (this.fall_limit[i] > num)
+				float stepNext = this.height1[(i + 1) % this.pnum] - this.height2[i];
+				float stepPrev = this.height2[(i - 1 + this.pnum) % this.pnum] - this.height1[i];
+				if (this.fall_limit[i] > stepNext)
 				{
-					this.fall_limit[i] = num;
+					this.fall_limit[i] = stepNext;
 				}
-				if (this.fall_limit[i] > num2)
+				if (this.fall_limit[i] > stepPrev)
 				{
-					this.fall_limit[i] = num2;
+					this.fall_limit[i] = stepPrev;
 				}
 				this.fall_limit[i] = this.fall_limit[i] - 20f;
 			}
@@ -231,30 +231,30 @@ public partial class Course : MonoBehaviour
 		// Reset makes the random run repeat, so the same course always gets the same texture
 		// pattern.
 		Rand.Reset();
-		int num = 0;
-		int num2 = 0;
+		int texture = 0;
+		int runLeft = 0;
 		for (int i = 0; i < pnum; i++)
 		{
-			if (num2 == 0)
+			if (runLeft == 0)
 			{
-				float num3 = Rand.f();
-				if (num3 < 0.2f)
+				float roll = Rand.f();
+				if (roll < 0.2f)
 				{
-					num2 = 1;
+					runLeft = 1;
 				}
-				else if (num3 < 0.8f)
+				else if (roll < 0.8f)
 				{
-					num2 = 2;
+					runLeft = 2;
 				}
 				else
 				{
-					num2 = 3;
+					runLeft = 3;
 				}
 				// Each run of 1 to 3 sections (20%, 60%, 20%) flips between texture 0 and 1.
-				num = (num + 1) % 2;
+				texture = (texture + 1) % 2;
 			}
-			texnum[i] = num;
-			num2--;
+			texnum[i] = texture;
+			runLeft--;
 		}
 	}
 
@@ -342,10 +342,9 @@ public partial class Course : MonoBehaviour
 		this.type[pn] = tp;
 		this.g_w[pn] = w;
 		this.g_h[pn] = h;
-		Course.RoadType roadType = tp;
 		// Only tunnels get a g_t of 10; rails drop their bottom to the full rail height, others
 		// sit at -7.
-		if (roadType != Course.RoadType.R_TUNN)
+		if (tp != Course.RoadType.R_TUNN)
 		{
 			this.g_t[pn] = 0f;
 		}
@@ -353,8 +352,7 @@ public partial class Course : MonoBehaviour
 		{
 			this.g_t[pn] = 10f;
 		}
-		roadType = tp;
-		if (roadType != Course.RoadType.R_RAIL)
+		if (tp != Course.RoadType.R_RAIL)
 		{
 			this.bottom[pn] = -7f;
 		}
@@ -366,8 +364,7 @@ public partial class Course : MonoBehaviour
 
 	private void InputType(int pn, Course.RoadType tp)
 	{
-		Course.RoadType roadType = tp;
-		switch (roadType)
+		switch (tp)
 		{
 		case Course.RoadType.R_NONE:
 			this.InputType(pn, Course.RoadType.R_NONE, 0f, 0f);
@@ -447,56 +444,56 @@ public partial class Course : MonoBehaviour
 		// Walks backward from the last segment to a point 1000 units (plus adjust) before the lap
 		// end; the result is segment index plus fraction. This loop needs the distance to fit
 		// inside the course, or the index goes negative.
-		int num = this.pnum - 1;
-		float num2 = 1000f + adjust;
-		while (num2 > this.length[num])
+		int seg = this.pnum - 1;
+		float remaining = 1000f + adjust;
+		while (remaining > this.length[seg])
 		{
-			num2 -= this.length[num];
-			num--;
+			remaining -= this.length[seg];
+			seg--;
 		}
-		return (float)num + (1f - num2 / this.length[num]);
+		return seg + (1f - remaining / this.length[seg]);
 	}
 
 	private float CalcRivalPos(float startpos, float adjust = 0f)
 	{
 		// Rival lead is a share of the lap times the lap count, walked forward from startpos and
 		// wrapping at pnum; the result can pass pnum.
-		float num = (this.lengthtotal * Rule.rivalAdvance() + adjust) * (float)this.rap;
-		int num2 = Mathf.FloorToInt(startpos);
-		float num3 = startpos - Mathf.Floor(startpos);
-		float num4 = 0f;
-		if (num < this.length[num2] * (1f - num3))
+		float remaining = (this.lengthtotal * Rule.rivalAdvance() + adjust) * this.rap;
+		int seg = Mathf.FloorToInt(startpos);
+		float frac = startpos - Mathf.Floor(startpos);
+		float advance = 0f;
+		if (remaining < this.length[seg] * (1f - frac))
 		{
-			num4 += num / this.length[num2];
+			advance += remaining / this.length[seg];
 		}
 		else
 		{
-			num4 += 1f - num3;
-			num -= this.length[num2] * (1f - num3);
-			num2 = (num2 + 1) % this.pnum;
-			while (num >= this.length[num2])
+			advance += 1f - frac;
+			remaining -= this.length[seg] * (1f - frac);
+			seg = (seg + 1) % this.pnum;
+			while (remaining >= this.length[seg])
 			{
-				num4 += 1f;
-				num -= this.length[num2];
-				num2 = (num2 + 1) % this.pnum;
+				advance += 1f;
+				remaining -= this.length[seg];
+				seg = (seg + 1) % this.pnum;
 			}
-			num4 += num / this.length[num2];
+			advance += remaining / this.length[seg];
 		}
-		return startpos + num4;
+		return startpos + advance;
 	}
 
 	private int[] CalcBasisTim(int lapslow = 0, int lapfast = 0)
 	{
-		int[] array = new int[3];
+		int[] limits = new int[3];
 		// Lerps from the fast lap time toward the slow one by 1 - machineBasis, scales by laps,
 		// then gives three limits at +1%, +2.5% and +4%, cut down to a multiple of 10. Example:
 		// 1000 gives 1010, 1020, 1040.
-		float num = (float)(lapslow - lapfast) * (1f - Rule.machineBasis()) + (float)lapfast;
-		num *= (float)this.rap;
-		array[0] = 10 * (int)(num * 1.01f / 10f);
-		array[1] = 10 * (int)(num * 1.025f / 10f);
-		array[2] = 10 * (int)(num * 1.04f / 10f);
-		return array;
+		float lapTime = (lapslow - lapfast) * (1f - Rule.machineBasis()) + lapfast;
+		lapTime *= this.rap;
+		limits[0] = 10 * (int)(lapTime * 1.01f / 10f);
+		limits[1] = 10 * (int)(lapTime * 1.025f / 10f);
+		limits[2] = 10 * (int)(lapTime * 1.04f / 10f);
+		return limits;
 	}
 
 	public enum RoadType
