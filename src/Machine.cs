@@ -447,7 +447,7 @@ public class Machine : MonoBehaviour {
 		// For 20 frames after a change in ground contact, a decaying bounce is added. At settime
 		// 10, rt is 0.5 and the two terms give about 0.0 and -0.1.
 		if (set_now && settime < 20) {
-			float rt = (float)settime / 20f;
+			float rt = settime / 20f;
 			accy = -0.06f * Mathf.Sin(18.84f * rt) * (1f - rt * rt);
 			accy -= 0.1f * Mathf.Sin(3.14f * rt);
 		} else {
@@ -493,8 +493,8 @@ public class Machine : MonoBehaviour {
 		else shadowdraw = false;									// 非表示
 
 		// 影：水平面全て消去
-		if ((int)course.type[rv.i] == (int)Course.RoadType.R_FLAT) shadowdraw = false;
-		if ((int)course.type[rv.i] == (int)Course.RoadType.R_RAIL) shadowdraw = false;
+		if (course.type[rv.i] == Course.RoadType.R_FLAT) shadowdraw = false;
+		if (course.type[rv.i] == Course.RoadType.R_RAIL) shadowdraw = false;
 
 		// 影時の機体位置算出
 		Rv mrv = Rv.Set(rv.i, rv.s, rv.t, 0.16f);
@@ -1931,7 +1931,7 @@ public class Machine : MonoBehaviour {
 		// axes tilt out of the course plane, which turns the body back toward the surface. A pipe
 		// pulls at twice the flat-road rate, and grounded machines on other types use the
 		// GetMatrixB frame.
-		if ((int)course.type[rv.i] == (int)Course.RoadType.R_FLAT) {
+		if (course.type[rv.i] == Course.RoadType.R_FLAT) {
 			bkv = course.GetMatrix(rv).TransRev(mat.vx);
 			rz_spd += bkv.y * 0.009f;
 			mat = Mat3.Multi(Mat3.RotateZ(rz_spd), mat);
@@ -2191,7 +2191,7 @@ public class Machine : MonoBehaviour {
 
 				}
 				// その他
-				if ((int)course.type[machine.rv.i] == (int)Course.RoadType.R_FLAT || machine.rv.h > 2) {	// 平面コース高度制限
+				if (course.type[machine.rv.i] == Course.RoadType.R_FLAT || machine.rv.h > 2) {	// 平面コース高度制限
 					if (machine.power < 0) machine.power = 0;		// エネルギーの下限
 				}
 
